@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class CheatInputNav : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Load side of achievement progress, returned as AchievementSaveData.
+/// </summary>
+public interface ILoadAchievementData
+{
+    AchievementSaveData LoadAchievementData();
+}

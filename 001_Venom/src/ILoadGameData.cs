@@ -1,0 +1,7 @@
+/// <summary>
+/// Load side of overall game progress, returned as GameSaveData.
+/// </summary>
+public interface ILoadGameData
+{
+    GameSaveData LoadGameData();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Load side of settings, returned as SettingsSaveData.
+/// </summary>
+public interface ILoadSettingsData
+{
+    SettingsSaveData LoadSettingsData();
+}

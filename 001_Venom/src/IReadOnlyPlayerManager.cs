@@ -1,0 +1,11 @@
+using Cysharp.Threading.Tasks;
+using UnityEngine;
+
+/// <summary>
+/// Exposes only the player's rigidbody velocity, one axis per call.
+/// </summary>
+public interface IReadOnlyPlayerManager
+{
+    float PlayerRbVelocityX();
+    float PlayerRbVelocityY();
+}

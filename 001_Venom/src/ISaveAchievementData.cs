@@ -1,0 +1,7 @@
+/// <summary>
+/// Builds achievement save data from the given AchievementManager.
+/// </summary>
+public interface ISaveAchievementData
+{
+    public void CreateAchievementSaveData(AchievementManager achievementManager);
+}

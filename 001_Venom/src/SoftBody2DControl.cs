@@ -1,0 +1,56 @@
+using UnityEngine;
+
+public class SoftBody2DControl : MonoBehaviour
+{
+    public float stiffness = 1f;
+    public float damping = 0.1f;
+
+    private Rigidbody2D[] rb2DArray;
+
+    void Start()
+    {
+        rb2DArray = GetComponentsInChildren<Rigidbody2D>();
+
+        foreach (Rigidbody2D rb in rb2DArray)
+        {
+            SpringJoint2D spring = rb.gameObject.AddComponent<SpringJoint2D>();
+            // Links each body to its nearest neighbour; with a single body that neighbour is null.
+            spring.connectedBody = GetConnectedBody(rb);
+            spring.frequency = stiffness;
+            spring.dampingRatio = damping;
+        }
+    }
+
+    void FixedUpdate()
+    {
+        foreach (Rigidbody2D rb in rb2DArray)
+        {
+            Vector2 velocity = rb.linearVelocity;
+            // The force uses the speed along the body's own right axis, not the direction of
+            // travel, and is scaled by stiffness.
+            Vector2 force = rb.mass * velocity.magnitude * rb.transform.right;
+            rb.AddForce(-stiffness * force);
+        }
+    }
+
+    Rigidbody2D GetConnectedBody(Rigidbody2D rb)
+    {
+        float minDistance = float.MaxValue;
+        Rigidbody2D connectedBody = null;
+
+        foreach (Rigidbody2D otherRb in rb2DArray)
+        {
+            if (otherRb == rb)
+                continue;
+
+            float distance = Vector2.Distance(rb.position, otherRb.position);
+            if (distance < minDistance)
+            {
+                minDistance = distance;
+                connectedBody = otherRb;
+            }
+        }
+
+        return connectedBody;
+    }
+}

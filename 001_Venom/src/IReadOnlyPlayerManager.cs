@@ -8,4 +8,11 @@ public interface IReadOnlyPlayerManager
 {
     float PlayerRbVelocityX();
     float PlayerRbVelocityY();
+    bool IsLand { get; }
+    PlayerWaterGage PlayerWaterGage { get; }
+    int TotalJumpCount { get; }
+    int TotalWaterRecoverCounts { get; }
+    int TotalOnTrampolineCounts { get; }
+    bool IsDeath { get; }
+    bool HasFiveJump { get; }
 }

@@ -6,25 +6,6 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 
-interface ILoadInGameData
-{
-    InGameSaveData LoadInGameData();
-}
-
-interface ILoadGameData
-{
-    GameSaveData LoadGameData();
-}
-interface ILoadSettingsData
-{
-    SettingsSaveData LoadSettingsData();
-}
-
-interface ILoadAchievementData
-{
-    AchievementSaveData LoadAchievementData();
-}
-
 /// <summary>
 /// Cross-scene singleton. Until LoadAllSaveData runs, the Load methods return fresh defaults and
 /// LoadSettingsData returns null.

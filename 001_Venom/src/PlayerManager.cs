@@ -3,18 +3,6 @@ using Cysharp.Threading.Tasks;
 using System.Threading;
 using System;
 
-public interface IReadOnlyPlayerManager
-{
-    float PlayerRbVelocityX();
-    float PlayerRbVelocityY();
-    bool IsLand { get; }
-    PlayerWaterGage PlayerWaterGage { get; }
-    int TotalJumpCount { get; }
-    int TotalWaterRecoverCounts { get; }
-    int TotalOnTrampolineCounts { get; }
-    bool IsDeath { get; }
-    bool HasFiveJump { get; }
-}
 public class PlayerManager : MonoBehaviour, IReadOnlyPlayerManager
 {
     //スクリプト

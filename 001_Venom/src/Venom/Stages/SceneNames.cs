@@ -12,6 +12,7 @@ namespace Venom.Stages
         Stage1 = 1,
         Stage2 = 2,
         New_Hard = 3,
+        Title,
     }
 
     /// <summary>
@@ -28,5 +29,33 @@ namespace Venom.Stages
         /// Scene for end-roll space.
         /// </summary>
         EndRoll = 1,
+        DebugTowit_scene,
+        DebugHM_scene,
+        DebugTK_scene,
+        DebugRH_scene,
+        DebugKY_scene,
+        DebugSK_scene,
+        Title_scene,
+        TutorialForNewTutorial_scene,
+        Tutorial_2ndTower_scene,
+        Tutorial_3rdTower_scene,
+        TutorialClear_scene,
+        Tower_scene,
+        Stage1_scene,
+        Stage2_scene,
+        Ending_scene,
+    }
+
+    /// <summary>
+    /// Members come in From/To pairs, one pair per stage.
+    /// </summary>
+    public enum StageNameForFade
+    {
+        TutorialFrom,
+        TutorialTo,
+        Stage1From,
+        Stage1To,
+        Stage2From,
+        Stage2To
     }
 }

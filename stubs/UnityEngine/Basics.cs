@@ -53,6 +53,8 @@ namespace UnityEngine
     {
         static readonly Dictionary<(Type, string), Object> loaded = new Dictionary<(Type, string), Object>();
 
+        static Resources() => Engine.Resetting += loaded.Clear;
+
         public static T Load<T>(string path) where T : Object
         {
             if (loaded.TryGetValue((typeof(T), path), out var found) && found) return (T)found;

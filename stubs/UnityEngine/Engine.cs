@@ -232,8 +232,11 @@ namespace UnityEngine
 
         /// <summary>
         /// Tests only: forgets every object, scene, timer and input state, and clears the static
-        /// singletons and registries of the given assemblies, as a fresh start of the player.
+        /// singletons and registries of the given (game) assemblies, as a fresh start of the player.
         /// </summary>
+        /// <summary>Raised by Reset: stand-ins with static state clear it here.</summary>
+        internal static event Action Resetting;
+
         public static void Reset(params Assembly[] assemblies)
         {
             foreach (var g in objects.ToArray()) { g.destroyed = true; g.destroyTokenSource?.Cancel(); }
@@ -244,15 +247,16 @@ namespace UnityEngine
             activeScene = default; frameCount = 0; quitPending = false; QuitRequested = false;
             Time.Reset();
             Input.Reset();
-            foreach (var type in assemblies.Append(typeof(Engine).Assembly).SelectMany(a => a.GetTypes()))
+            Resetting?.Invoke();
+            foreach (var type in assemblies.SelectMany(a => a.GetTypes()))
             {
-                if (type == typeof(Engine) || type.ContainsGenericParameters) continue;
+                if (type.ContainsGenericParameters) continue;
                 foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsLiteral) continue;
                     object v = f.GetValue(null);
                     if (v is Object && !f.IsInitOnly) f.SetValue(null, null);
-                    else if (v is IDictionary d && !(v is Dictionary<(Type, string), MethodInfo>)) d.Clear();
+                    else if (v is IDictionary d) d.Clear();
                     else if (v is IList l && !l.IsFixedSize && !l.IsReadOnly && f.FieldType != typeof(string)) l.Clear();
                     else if (v != null && !f.IsInitOnly && !type.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute))
                              && f.FieldType.IsInterface && v.GetType().IsSubclassOf(typeof(Object))) f.SetValue(null, null);

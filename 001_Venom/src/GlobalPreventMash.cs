@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine.InputSystem;
+using UnityEngine.InputSystem.Layouts;
 using UnityEngine;
 
 [Serializable, InputControlLayout]
@@ -16,6 +17,9 @@ public class GlobalPreventMash : IInputInteraction
     = new Dictionary<string, double>();
 
     public static string interactionName = "GlobalPreventMash";
+
+    [RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType.BeforeSceneLoad)]
+    static void Init() => InputSystem.RegisterInteraction<GlobalPreventMash>(interactionName);
 
     public void Process(ref InputInteractionContext context)
     {

@@ -1,11 +1,9 @@
 using Cysharp.Threading.Tasks;
-using Unity.Mathematics;
 using UnityEngine;
 using UnityEngine.InputSystem;
 using DG.Tweening;
 using KanKikuchi.AudioManager;
 using System.Collections.Generic;
-using Febucci.UI;
 using UnityEngine.Events;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Venom.Audio;
 using Venom.Settings;
 
 public class EndingSelector : MonoBehaviour

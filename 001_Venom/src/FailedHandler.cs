@@ -2,10 +2,8 @@ using System;
 using Cysharp.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.InputSystem;
-using UnityEngine.Rendering.Universal;
 using UnityEngine.SceneManagement;
 using Venom.Achievement; // 名前空間
-using ViewEditor;
 
 public class FailedHandler : MonoBehaviour
 {

@@ -3,7 +3,6 @@ using System;
 using UnityEngine;
 using Venom.Scenario;
 using Venom.Transitions;
-using MoreMountains.Tools;
 
 /// <summary>
 /// Stage controller: wires player, camera, music, save, cheat mode and dialogue components together

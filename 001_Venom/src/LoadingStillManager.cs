@@ -1,7 +1,6 @@
 using UnityEngine;
 using ScenarioFlow;
 using TMPro;
-using ScenarioFlow.Component;
 using Cysharp.Threading.Tasks;
 using KanKikuchi.AudioManager;
 using Febucci.UI.Core;
@@ -460,7 +459,7 @@ public class LoadingStillManager : MonoBehaviour
 
     private void UpdateDisplayLine(Venom.Settings.DisplayLine displayLine)
     {
-        if (displayLine == Venom.Settings.DisplayLine.ShowLine) telopBoxRectTransform.anchoredPosition = new Vector2(0, defaultTelopBoxAnchoredPositionY);
+        if (displayLine == Venom.Settings.DisplayLine.On) telopBoxRectTransform.anchoredPosition = new Vector2(0, defaultTelopBoxAnchoredPositionY);
         else telopBoxRectTransform.anchoredPosition = new Vector2(0, -800);
     }
 

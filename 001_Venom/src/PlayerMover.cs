@@ -1,5 +1,4 @@
 using Cysharp.Threading.Tasks;
-using velviFen.Extensions;
 using UnityEngine;
 using UnityEngine.InputSystem;
 

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using KanKikuchi.AudioManager;
-using UnityEngine.Serialization;
 
 /// <summary> 音を作るやつ </summary>
 public class PlayerSoundMaker : MonoBehaviour

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Cysharp.Threading.Tasks;
-using velviFen.Utility;
 using UnityEngine;
 
 public class PlayerSplashSpawner : MonoBehaviour

@@ -1,12 +1,9 @@
 using Cysharp.Threading.Tasks;
-using Febucci.UI;
-using Febucci.UI.Effects;
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Venom.Stages;
 using Venom.Transitions;
-using Venom.Users;
 
 /// <summary>
 /// シーン遷移を管理する

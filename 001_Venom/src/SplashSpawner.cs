@@ -1,4 +1,3 @@
-using Cysharp.Threading.Tasks.Triggers;
 using UnityEngine;
 
 public class SplashSpawner : MonoBehaviour

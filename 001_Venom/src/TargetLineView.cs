@@ -1,5 +1,4 @@
 using UnityEngine;
-using MoreMountains.Tools;
 using MoreMountains.Feedbacks;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using Cysharp.Threading.Tasks;
 using ScenarioFlow;
-using UnityEngine.Assertions;
 
 namespace ZakoGirlStandard.Character {
     /// <summary>

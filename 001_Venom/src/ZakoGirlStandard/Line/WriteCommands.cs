@@ -2,12 +2,10 @@ using System;
 using System.Threading;
 using Cysharp.Threading.Tasks;
 using ScenarioFlow;
-using UnityEngine.Assertions;
 using TMPro;
 using DG.Tweening;
 using KanKikuchi.AudioManager;
 using Venom.Stages;
-using Febucci.UI;
 using Febucci.UI.Core;
 
 namespace ZakoGirlStandard.Line {

@@ -81,6 +81,14 @@ namespace Venom.Assets.Venom.Scripts
         }
 
         /// <summary>
+        /// The target selectable as T, or null when it is another kind.
+        /// </summary>
+        public T TryGetValue<T>() where T : Selectable
+        {
+            return targetSelectable as T;
+        }
+
+        /// <summary>
         /// Points the neighbouring rows' navigation at this selectable, in the same way as when
         /// focus leaves it for another row.
         /// </summary>

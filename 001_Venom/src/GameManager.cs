@@ -48,7 +48,7 @@ public class GameManager : MonoBehaviour
     [SerializeField]
     private SettingsNavigatorActivator settingsNavigatorActivator;
 
-    bool isAvailableSettingsPanel;
+    bool isAvailableSettingsPanel = true;
     bool isOpenSettings;
     bool isMovingSettings;
 

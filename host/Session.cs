@@ -1,0 +1,253 @@
+// The player's side of a run: boots the game and carries out typed commands (input, physics
+// contacts, waiting, showing what is on screen). It holds no game logic.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using KanKikuchi.AudioManager;
+using Lean.Gui;
+using TMPro;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.InputSystem;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public sealed class Session
+    {
+        public static Assembly GameAssembly => typeof(GameManager).Assembly;
+
+        readonly TextWriter output;
+        readonly Dictionary<TMP_Text, string> shownTexts = new Dictionary<TMP_Text, string>();
+        string shownScene;
+
+        public Session(TextWriter output) { this.output = output; }
+
+        /// <summary>Starts the player on the Title scene.</summary>
+        public void Boot()
+        {
+            Engine.Reset(GameAssembly);
+            Controls.Create();
+            Scenes.Register();
+            Engine.Boot("Title", GameAssembly);
+            Engine.Step();
+            Report();
+        }
+
+        /// <summary>Carries out one command line; false once the run has ended.</summary>
+        public bool Run(string line)
+        {
+            var words = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0 || words[0].StartsWith("#")) return !Engine.QuitRequested;
+            try
+            {
+                Execute(words[0].ToLowerInvariant(), words.Skip(1).ToArray());
+            }
+            catch (Exception e) when (!(e is OutOfMemoryException))
+            {
+                output.WriteLine($"! {e.Message}");
+            }
+            Report();
+            return !Engine.QuitRequested;
+        }
+
+        void Execute(string command, string[] args)
+        {
+            switch (command)
+            {
+                case "wait":
+                    Engine.Advance(Number(args, 0, 1f));
+                    break;
+                case "press":
+                    Press(args, true);
+                    break;
+                case "release":
+                    Controls.Action(args[0]).Release(Device(args.Skip(1)));
+                    Engine.Step();
+                    break;
+                case "hold":
+                    Press(args.Take(1).Concat(args.Skip(2)).ToArray(), false);
+                    Engine.Advance(Number(args, 1, 1f));
+                    Controls.Action(args[0]).Release(Device(args.Skip(2)));
+                    Engine.Step();
+                    break;
+                case "key":
+                    var key = (KeyCode)Enum.Parse(typeof(KeyCode), args[0], true);
+                    UnityEngine.Input.PressKey(key);
+                    if (args.Length > 1) Engine.Advance(Number(args, 1, 0f)); else Engine.Step();
+                    UnityEngine.Input.ReleaseKey(key);
+                    Engine.Step();
+                    break;
+                case "click":
+                    Find(args[0]).GetComponent<LeanButton>().OnClick.Invoke();
+                    Engine.Step();
+                    break;
+                case "select":
+                    EventSystem.current.SetSelectedGameObject(Find(args[0]));
+                    Engine.Step();
+                    break;
+                case "nav":
+                    Navigate(args[0]);
+                    break;
+                case "slide":
+                    Find(args[0]).GetComponent<Slider>().value = Number(args, 1, 0f);
+                    Engine.Step();
+                    break;
+                case "touch":
+                    Physics2D.BeginContact(PlayerCollider(), Find(args[0]).GetComponent<Collider2D>(), Vector2.up);
+                    Engine.Step();
+                    break;
+                case "leave":
+                    Physics2D.EndContact(PlayerCollider(), Find(args[0]).GetComponent<Collider2D>());
+                    Engine.Step();
+                    break;
+                case "land":
+                    var body = Player().GetComponent<Rigidbody2D>();
+                    body.linearVelocity = new Vector2(body.linearVelocity.x, -Number(args, 1, 5f));
+                    Physics2D.BeginContact(PlayerCollider(), Find(args[0]).GetComponent<Collider2D>(), Vector2.up);
+                    Engine.Step();
+                    break;
+                case "scene":
+                    SceneManager.LoadScene(args[0]);
+                    Engine.Step();
+                    break;
+                case "show":
+                    Show(args.Length > 0 ? args[0] : null);
+                    break;
+                case "quit":
+                    Engine.Shutdown();
+                    output.WriteLine("quit");
+                    break;
+                default:
+                    throw new ArgumentException($"unknown command '{command}'");
+            }
+        }
+
+        static float Number(string[] args, int index, float fallback) =>
+            args.Length > index ? float.Parse(args[index], CultureInfo.InvariantCulture) : fallback;
+
+        static InputDevice Device(IEnumerable<string> words)
+        {
+            foreach (var w in words)
+                if (Controls.Devices.TryGetValue(w.ToLowerInvariant(), out var device)) return device;
+            return Controls.Devices["kb"];
+        }
+
+        /// <summary>press ACTION [value] [device]: a button, or a stick's x value (Move).</summary>
+        static void Press(string[] args, bool step)
+        {
+            var action = Controls.Action(args[0]);
+            var device = Device(args.Skip(1));
+            var value = args.Skip(1).FirstOrDefault(a => float.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out _));
+            if (value != null) action.SetValue(new Vector2(float.Parse(value, CultureInfo.InvariantCulture), 0f), device);
+            else action.Press(device);
+            if (step) Engine.Step();
+        }
+
+        static void Navigate(string direction)
+        {
+            var current = EventSystem.current.currentSelectedGameObject;
+            var navigation = current.GetComponent<Selectable>().navigation;
+            Selectable next = direction switch
+            {
+                "up" => navigation.selectOnUp,
+                "down" => navigation.selectOnDown,
+                "left" => navigation.selectOnLeft,
+                "right" => navigation.selectOnRight,
+                _ => throw new ArgumentException("nav up|down|left|right"),
+            };
+            if (next != null) EventSystem.current.SetSelectedGameObject(next.gameObject);
+            Engine.Step();
+        }
+
+        /// <summary>An active object of the running scenes by name.</summary>
+        public static GameObject Find(string name) =>
+            UnityEngine.Object.FindObjectsByType<Transform>(FindObjectsSortMode.None).Select(t => t.gameObject).FirstOrDefault(g => g.name == name)
+            ?? throw new ArgumentException($"no active object '{name}'");
+
+        public static GameObject Player() =>
+            GameObject.FindGameObjectsWithTag("Player").FirstOrDefault() ?? throw new ArgumentException("no player in this scene");
+
+        static Collider2D PlayerCollider() => Player().GetComponent<Collider2D>();
+
+        // ---------------------------------------------------------------- output
+
+        /// <summary>After each command: the scene if it changed, and texts on screen that changed.</summary>
+        void Report()
+        {
+            string scene = SceneManager.GetActiveScene().name;
+            if (scene != shownScene)
+            {
+                shownScene = scene;
+                output.WriteLine($"[scene {scene}]");
+            }
+            foreach (var text in UnityEngine.Object.FindObjectsByType<TMP_Text>(FindObjectsSortMode.None))
+            {
+                string visible = Visible(text);
+                if (shownTexts.TryGetValue(text, out var last) && last == visible) continue;
+                shownTexts[text] = visible;
+                if (visible.Length > 0) output.WriteLine($"[text {text.name}] {visible}");
+            }
+            foreach (var gone in shownTexts.Keys.Where(t => t == null).ToArray()) shownTexts.Remove(gone);
+        }
+
+        static string Visible(TMP_Text text)
+        {
+            if (text.alpha <= 0f || string.IsNullOrEmpty(text.text)) return "";
+            string s = text.text.Length > text.maxVisibleCharacters ? text.text.Substring(0, text.maxVisibleCharacters) : text.text;
+            return s.Replace("\r", "").Replace("\n", " / ");
+        }
+
+        void Show(string name)
+        {
+            if (name != null)
+            {
+                ShowObject(Find(name));
+                return;
+            }
+            output.WriteLine($"scene: {SceneManager.GetActiveScene().name}   time: {Time.time:F2}s");
+            var player = GameObject.FindGameObjectsWithTag("Player").FirstOrDefault();
+            if (player != null) output.WriteLine("player: " + Scenes.Describe(player));
+            var texts = UnityEngine.Object.FindObjectsByType<TMP_Text>(FindObjectsSortMode.None).Where(t => Visible(t).Length > 0);
+            output.WriteLine("texts: " + string.Join("; ", texts.Select(t => $"{t.name}={Visible(t)}")));
+            output.WriteLine("sound: " + Sound("BGM", BGMManager.Instance) + "  " + Sound("SE", SEManager.Instance) + "  " + Sound("VOICE", VOICEManager.Instance));
+            var gm = GameManager.instance;
+            if (gm != null)
+                output.WriteLine($"settings: language {gm.Language}, lines {gm.DisplayLine}, frequency {gm.LineFreq}, character {gm.CharaSize}, screen {gm.ScreenSize} (fullScreen {Screen.fullScreen}), " +
+                                 $"bgm {gm.bgmVolume:0.#}, se {gm.seVolume:0.#}, voice {gm.voiceVolume:0.#}, panel {((bool)Build.Get(gm, "isOpenSettings") ? "open" : "closed")}");
+            var selected = EventSystem.current?.currentSelectedGameObject;
+            if (selected != null) output.WriteLine("selected: " + selected.name);
+            var saves = Directory.GetFiles(Application.persistentDataPath, "*.save").Select(Path.GetFileName).OrderBy(f => f);
+            output.WriteLine("saves: " + string.Join(", ", saves));
+        }
+
+        static string Sound(string label, Component manager)
+        {
+            var playing = manager.GetComponents<AudioSource>().Where(s => s.isPlaying).Select(s => $"{s.clip.name}@{s.volume:0.##}");
+            return $"{label} [{string.Join(", ", playing)}]";
+        }
+
+        void ShowObject(GameObject go)
+        {
+            output.WriteLine($"{go.name}: active {go.activeInHierarchy}, position {go.transform.position}, scale {go.transform.localScale}");
+            foreach (var c in go.GetComponents<Component>())
+            {
+                string extra = c switch
+                {
+                    TMP_Text t => $" \"{t.text}\" alpha {t.alpha:0.##}",
+                    Slider s => $" value {s.value}",
+                    CanvasGroup g => $" alpha {g.alpha:0.##}",
+                    LeanToggle l => $" on {l.On}",
+                    Animator a => $" triggers [{string.Join(", ", a.Triggers)}]",
+                    Rigidbody2D r => $" velocity {r.linearVelocity} {r.bodyType}",
+                    _ => "",
+                };
+                output.WriteLine($"  {c.GetType().Name}{extra}");
+            }
+        }
+    }
+}

@@ -11,6 +11,8 @@ namespace Host
         public static void Register()
         {
             Engine.RegisterScene("Title", BuildTitle);
+            Engine.RegisterScene("Debug", BuildDebug);
+            Engine.RegisterScene("TGSEnding", BuildTGSEnding);
         }
 
         static TextMeshProUGUI Text(string name, Transform parent, string text = "")

@@ -107,6 +107,8 @@ namespace UnityEngine
                 if (!op.allowSceneActivation) return;
                 sceneLoads.RemoveAt(0);
                 ActivateScene(op.sceneName);
+                // Copies a loaded scene destroys in Awake (duplicate singletons) go before any Start.
+                RunDestroys();
                 op.Complete();
             }
         }
@@ -161,13 +163,18 @@ namespace UnityEngine
             foreach (var mb in Snapshot()) Call(mb, "LateUpdate");
             foreach (var t in lateTickers.ToArray()) t();
 
+            RunDestroys();
+            ProcessSceneLoads();
+            if (quitPending) Shutdown();
+        }
+
+        static void RunDestroys()
+        {
             foreach (var d in destroyQueue.Where(d => d.time <= Time.time + 1e-4f).ToArray())
             {
                 destroyQueue.Remove(d);
                 DestroyNow(d.target);
             }
-            ProcessSceneLoads();
-            if (quitPending) Shutdown();
         }
 
         /// <summary>Runs the given number of frames.</summary>

@@ -160,6 +160,10 @@ public class InGameManager : MonoBehaviour
                 ball.onDecreaseMomentum += playerManager.DecreaseMomentum;
             }
         }
+        foreach (MovingBlock movingBlock in FindObjectsByType<MovingBlock>(FindObjectsSortMode.None))
+        {
+            movingBlock.onPlayerPositionChanged += ChangePlayerPositionByGimmick;
+        }
 
         // Both quake sources clear the same flag, so a new quake can start only after the running
         // one reports it has finished.

@@ -62,8 +62,9 @@ public class StageManager : MonoBehaviour,IFadeInOutManage
     /// Subscriptions made here are undone in OnDestroy; the settings events are bound in OnEnable
     /// and released in OnDisable.
     /// </summary>
-    private void Start()
+    private async void Start()
     {
+        ServiceLocater.Register<IFadeInOutManage>(this);
         // Resets the stage-start black circle material to a zero hole size so every stage begins
         // from the same state.
         blackTransitionMaterial.SetFloat("_HoleSize", 0f);
@@ -133,6 +134,9 @@ public class StageManager : MonoBehaviour,IFadeInOutManage
             Debug.Log("StageManager onFadeOut");
             fadeScreen.TurnOn();
         };
+
+        await UniTask.Yield();
+        Serialize();
     }
 
     /// <summary>
@@ -207,6 +211,7 @@ public class StageManager : MonoBehaviour,IFadeInOutManage
     /// </summary>
     private void OnDestroy()
     {
+        ServiceLocater.Unregister<IFadeInOutManage>();
         if (endingManager != null)
         {
             endingManager.onEnterEndingStill -= EnterEndingStillScene;

@@ -11,6 +11,10 @@ namespace Host
         public static void Register()
         {
             Engine.RegisterScene("Title", BuildTitle);
+            Engine.RegisterScene("Tutorial", () => BuildStage(Tutorial));
+            Engine.RegisterScene("Stage1", () => BuildStage(Stage1));
+            Engine.RegisterScene("Stage2", () => BuildStage(Stage2));
+            Engine.RegisterScene("New_Hard", () => BuildStage(NewHard));
         }
 
         static TextMeshProUGUI Text(string name, Transform parent, string text = "")
@@ -36,7 +40,14 @@ namespace Host
             var manager = player.GetComponent<PlayerManager>();
             string text = $"position {player.transform.position}, velocity {body?.linearVelocity}, active {player.activeInHierarchy}";
             if (manager != null)
-                text += $", gauge {manager.PlayerWaterGage.WaterGageValue:0.###}, landed {manager.IsLand}, dead {manager.IsDeath}";
+            {
+                var xMark = (SpriteRenderer)Build.Get(manager, "waterLostXMark");
+                text += $", gauge {manager.PlayerWaterGage.WaterGageValue:0.###}, landed {manager.IsLand}, dead {manager.IsDeath}" +
+                        $", jumps {player.GetComponent<PlayerJumper>().JumpCounter}, fall {player.GetComponent<PlayerFaller>().FallStates}" +
+                        $", X mark {(xMark.gameObject.activeSelf ? "shown" : "hidden")}";
+            }
+            var stage = Object.FindAnyObjectByType<StageManager>();
+            if (stage != null) text += $", screen {(((LeanToggle)Build.Get(stage, "fadeScreen")).On ? "black" : "shown")}";
             return text;
         }
     }

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using KanKikuchi.AudioManager;
 using Lean.Gui;
+using Lean.Transition;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -24,6 +25,7 @@ namespace Host
         readonly TextWriter output;
         readonly Dictionary<TMP_Text, string> shownTexts = new Dictionary<TMP_Text, string>();
         string shownScene;
+        Dictionary<AudioSource, AudioClip> playingSounds = new Dictionary<AudioSource, AudioClip>();
 
         public Session(TextWriter output) { this.output = output; }
 
@@ -60,18 +62,19 @@ namespace Host
             switch (command)
             {
                 case "wait":
-                    Engine.Advance(Number(args, 0, 1f));
+                    Wait(Number(args, 0, 1f));
                     break;
                 case "press":
                     Press(args, true);
                     break;
                 case "release":
-                    Controls.Action(args[0]).Release(Device(args.Skip(1)));
+                    if (args[0].Contains('/')) Control(args[0]).Release();
+                    else Controls.Action(args[0]).Release(Device(args.Skip(1)));
                     Engine.Step();
                     break;
                 case "hold":
                     Press(args.Take(1).Concat(args.Skip(2)).ToArray(), false);
-                    Engine.Advance(Number(args, 1, 1f));
+                    Wait(Number(args, 1, 1f));
                     Controls.Action(args[0]).Release(Device(args.Skip(2)));
                     Engine.Step();
                     break;
@@ -137,9 +140,22 @@ namespace Host
             return Controls.Devices["kb"];
         }
 
-        /// <summary>press ACTION [value] [device]: a button, or a stick's x value (Move).</summary>
+        /// <summary>DEVICE/CONTROL, e.g. kb/alt: a control no action is bound to alone.</summary>
+        static InputControl Control(string word)
+        {
+            var parts = word.Split('/');
+            return Device(parts.Take(1))[parts[1]];
+        }
+
+        /// <summary>press ACTION [value] [device]: a button, or a stick's x value (Move); press DEVICE/CONTROL: that control.</summary>
         static void Press(string[] args, bool step)
         {
+            if (args[0].Contains('/'))
+            {
+                Control(args[0]).Press();
+                if (step) Engine.Step();
+                return;
+            }
             var action = Controls.Action(args[0]);
             var device = Device(args.Skip(1));
             var value = args.Skip(1).FirstOrDefault(a => float.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out _));
@@ -176,8 +192,18 @@ namespace Host
 
         // ---------------------------------------------------------------- output
 
-        /// <summary>After each command: the scene if it changed, and texts on screen that changed.</summary>
-        void Report()
+        /// <summary>Runs frames for that long, reporting as they go the texts fully shown and the sounds started.</summary>
+        void Wait(float seconds)
+        {
+            for (int i = (int)Math.Round(seconds / Engine.FixedStep); i > 0 && !Engine.QuitRequested; i--)
+            {
+                Engine.Step();
+                Report(wholeTextsOnly: true);
+            }
+        }
+
+        /// <summary>After each command: the scene if it changed, texts on screen that changed and sounds started.</summary>
+        void Report(bool wholeTextsOnly = false)
         {
             string scene = SceneManager.GetActiveScene().name;
             if (scene != shownScene)
@@ -189,16 +215,23 @@ namespace Host
             {
                 string visible = Visible(text);
                 if (shownTexts.TryGetValue(text, out var last) && last == visible) continue;
+                if (wholeTextsOnly && visible.Length > 0 && visible != Visible(text, whole: true)) continue;
                 shownTexts[text] = visible;
                 if (visible.Length > 0) output.WriteLine($"[text {text.name}] {visible}");
             }
             foreach (var gone in shownTexts.Keys.Where(t => t == null).ToArray()) shownTexts.Remove(gone);
+            var playing = UnityEngine.Object.FindObjectsByType<AudioSource>(FindObjectsSortMode.None).Where(a => a.isPlaying && a.clip != null)
+                .ToDictionary(a => a, a => a.clip);
+            foreach (var (source, clip) in playing)
+                if (!playingSounds.TryGetValue(source, out var before) || before != clip)
+                    output.WriteLine($"[sound {source.gameObject.name.Replace("Manager", "")}] {clip.name}");
+            playingSounds = playing;
         }
 
-        static string Visible(TMP_Text text)
+        static string Visible(TMP_Text text, bool whole = false)
         {
             if (text.alpha <= 0f || string.IsNullOrEmpty(text.text)) return "";
-            string s = text.text.Length > text.maxVisibleCharacters ? text.text.Substring(0, text.maxVisibleCharacters) : text.text;
+            string s = !whole && text.text.Length > text.maxVisibleCharacters ? text.text.Substring(0, text.maxVisibleCharacters) : text.text;
             return s.Replace("\r", "").Replace("\n", " / ");
         }
 
@@ -238,13 +271,18 @@ namespace Host
             {
                 string extra = c switch
                 {
-                    TMP_Text t => $" \"{t.text}\" alpha {t.alpha:0.##}",
+                    TMP_Text t => $" \"{t.text}\" alpha {t.alpha:0.##} font {t.font?.name}",
+                    Graphic g => $" alpha {g.color.a:0.##}",
+                    ScrollRect r => $" position {r.verticalNormalizedPosition:0.###}",
+                    Camera cam => $" background {cam.backgroundColor}",
                     Slider s => $" value {s.value}",
                     CanvasGroup g => $" alpha {g.alpha:0.##}",
                     LeanToggle l => $" on {l.On}",
                     Animator a => $" triggers [{string.Join(", ", a.Triggers)}]",
                     Rigidbody2D r => $" velocity {r.linearVelocity} {r.bodyType}",
-                    _ => "",
+                    // Lean transitions only count their plays: "enterTransitions x2".
+                    _ => string.Concat(c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                        .Where(f => f.FieldType == typeof(LeanPlayer)).Select(f => $" {f.Name} x{((LeanPlayer)f.GetValue(c))?.BeginCount}")),
                 };
                 output.WriteLine($"  {c.GetType().Name}{extra}");
             }

@@ -197,6 +197,18 @@ public class GameManager : MonoBehaviour
         isMovingSettings = false;
     }
 
+    /// <summary>
+    /// Quitting from the open panel skips CloseSettings, so the settings are saved here too.
+    /// </summary>
+    private void OnApplicationQuit()
+    {
+        if (instance == this)
+        {
+            SaveManager.Instance.CreateSettingsSaveData(seVolume, bgmVolume, voiceVolume,
+                DisplayLine, LineFreq, CharaSize, Language, ScreenSize);
+        }
+    }
+
     #endregion
 
     #region Title

@@ -11,6 +11,8 @@ namespace Host
         public static void Register()
         {
             Engine.RegisterScene("Title", BuildTitle);
+            Engine.RegisterScene("Loading", BuildLoading);
+            Engine.RegisterScene("EndRoll", BuildEndRoll);
         }
 
         static TextMeshProUGUI Text(string name, Transform parent, string text = "")
@@ -28,6 +30,20 @@ namespace Host
         }
 
         static LeanPlayer Player() => new LeanPlayer();
+
+        /// <summary>A button prompt whose keyboard / PlayStation / Xbox / Switch label follows the device used last.</summary>
+        static GameObject ButtonPrompt(Transform parent, string name, string kb, string ps, string xbox, string ns)
+        {
+            var prompt = Build.Go(name, parent, ui: true);
+            GameObject Label(string device, string text)
+            {
+                var label = Text(name + device, prompt.transform, text).gameObject;
+                label.SetActive(false);
+                return label;
+            }
+            Build.Add<ButtonSpriteSelector>(prompt, ("kb", Label("Kb", kb)), ("ps", Label("Ps", ps)), ("xbox", Label("Xbox", xbox)), ("ns", Label("Ns", ns)));
+            return prompt;
+        }
 
         /// <summary>One line about the player for `show`.</summary>
         public static string Describe(GameObject player)

@@ -150,8 +150,11 @@ namespace Host
             Button("Quit", menu.transform, Application.Quit);
 
             var nav = Build.Go("NavTexts", menu.transform, ui: true);
-            Build.Add<UiNavTranslator>(nav, ("settingsNavText_Pre", Text("SettingsNavPre", nav.transform)), ("settingsNavText_Post", Text("SettingsNavPost", nav.transform)),
+            var settingsNavPost = Text("SettingsNavPost", nav.transform);
+            Build.Add<UiNavTranslator>(nav, ("settingsNavText_Pre", Text("SettingsNavPre", nav.transform)), ("settingsNavText_Post", settingsNavPost),
                 ("cheatNavText_Pre", Text("CheatNavPre", nav.transform)), ("cheatNavText_Post", Text("CheatNavPost", nav.transform)));
+            Build.Add<LocalizableFontSetter>(settingsNavPost.gameObject, ("englishFontAddOffset", 4));
+            ButtonPrompt(nav.transform, "SettingsPrompt", "Esc", "Options", "Menu", "+");
             var hard = Build.Go("HardNotify", menu.transform, ui: true);
             Build.Add<HardNotifyPanelTranslator>(hard, ("hardNotifyTitleText", Text("HardNotifyTitle", hard.transform)),
                 ("hardNotifyDescriptionText", Text("HardNotifyDescription", hard.transform)));

@@ -141,7 +141,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheGoalCannonClearsTheTutorialAndAsksForTheStoryToStage1()
+        public void TheGoalCannonClearsTheTutorialThenTheStoryLeadsToStage1()
         {
             using var game = new TestGame();
             game.Run(Spawned + "\ntouch Goal");
@@ -155,6 +155,11 @@ namespace Game.Tests
             Assert.Equal(TransitionType.ClearTutorial, SceneController.Instance.TransitionType);
             Assert.NotNull(Object.FindAnyObjectByType<SceneTransitionAnimator>());
             Assert.True(LoadManager.Instance.LoadInGameData().hasClear_0);
+
+            game.Run("wait 2\nhold AllSkip 2\nwait 3");
+            Assert.Contains("[scene Loading]", game.Output);
+            Assert.True(game.Logged("全スキップ発動"));
+            Assert.Equal("Stage1", game.Scene);
         }
 
         [Fact]

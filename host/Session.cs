@@ -101,17 +101,19 @@ namespace Host
                     Engine.Step();
                     break;
                 case "touch":
-                    Physics2D.BeginContact(PlayerCollider(), Find(args[0]).GetComponent<Collider2D>(), Vector2.up);
+                    Physics2D.BeginContact(Toucher(args), Find(args[0]).GetComponent<Collider2D>(), Vector2.up);
                     Engine.Step();
                     break;
                 case "leave":
-                    Physics2D.EndContact(PlayerCollider(), Find(args[0]).GetComponent<Collider2D>());
+                    Physics2D.EndContact(Toucher(args), Find(args[0]).GetComponent<Collider2D>());
                     Engine.Step();
                     break;
                 case "land":
                     var body = Player().GetComponent<Rigidbody2D>();
+                    var ground = Find(args[0]).GetComponent<Collider2D>();
+                    PutOnTop(body, ground);
                     body.linearVelocity = new Vector2(body.linearVelocity.x, -Number(args, 1, 5f));
-                    Physics2D.BeginContact(PlayerCollider(), Find(args[0]).GetComponent<Collider2D>(), Vector2.up);
+                    Physics2D.BeginContact(PlayerCollider(), ground, Vector2.up);
                     Engine.Step();
                     break;
                 case "scene":
@@ -189,6 +191,20 @@ namespace Host
             GameObject.FindGameObjectsWithTag("Player").FirstOrDefault() ?? throw new ArgumentException("no player in this scene");
 
         static Collider2D PlayerCollider() => Player().GetComponent<Collider2D>();
+
+        /// <summary>touch/leave OBJECT [OTHER]: the player, or the other object named.</summary>
+        static Collider2D Toucher(string[] args) => args.Length > 1 ? Find(args[1]).GetComponent<Collider2D>() : PlayerCollider();
+
+        /// <summary>Where a landing leaves the body: resting on the top of the ground's box (its middle if not a box).</summary>
+        static void PutOnTop(Rigidbody2D body, Collider2D ground)
+        {
+            Vector3 center = ground.transform.position + (Vector3)ground.offset, scale = ground.transform.lossyScale;
+            Vector2 half = ground is BoxCollider2D box ? new Vector2(box.size.x * Math.Abs(scale.x), box.size.y * Math.Abs(scale.y)) / 2f : Vector2.zero;
+            var circle = body.GetComponent<CircleCollider2D>();
+            float radius = circle != null ? circle.radius * Math.Abs(body.transform.lossyScale.y) : 0.5f;
+            float x = Mathf.Clamp(body.transform.position.x, center.x - half.x, center.x + half.x);
+            body.transform.position = new Vector3(x, center.y + half.y + radius, body.transform.position.z);
+        }
 
         // ---------------------------------------------------------------- output
 
@@ -280,6 +296,7 @@ namespace Host
                     LeanToggle l => $" on {l.On}",
                     Animator a => $" triggers [{string.Join(", ", a.Triggers)}]",
                     Rigidbody2D r => $" velocity {r.linearVelocity} {r.bodyType}",
+                    SpriteRenderer r => $" sprite {r.sprite?.name} enabled {r.enabled}",
                     // Lean transitions only count their plays: "enterTransitions x2".
                     _ => string.Concat(c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                         .Where(f => f.FieldType == typeof(LeanPlayer)).Select(f => $" {f.Name} x{((LeanPlayer)f.GetValue(c))?.BeginCount}")),

@@ -255,7 +255,7 @@ public class AchievementManager : MonoBehaviour
             case SteamStatID.STAT_TOTAL_TRAMPOLINE_COUNTER:
                 achievementSaveData.totalOnTrampolineCounts = value;
                 break;
-            case SteamStatID.STAT_TOTAL_DIALOGUE_COUNT:
+            case SteamStatID.STAT_TOTAL_JUMP_COUNTER:
                 achievementSaveData.totalJumpCount = value;
                 break;
             default:

@@ -1,7 +1,8 @@
 // Stage scenes (Tutorial, Stage1, Stage2, New_Hard): one builder, with the inspector values that
 // differ per stage in StageSpec. It places the stage and in-game managers, the player and its parts,
 // numbered platforms, the camera, the gauge and the text box, the scenario reader with its assets,
-// and one of each gimmick. Coordinates are a made-up layout; the host reports contacts by name.
+// one of each gimmick, cheat mode (UFO, rail, destinations, panel), and the goal cannon or (Stage2,
+// New_Hard) the ending warp and gates. Coordinates are a made-up layout; the host reports contacts by name.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -92,11 +93,18 @@ namespace Host
             var tvQuake = Build.Add<TVCameraQuake>(cameraObject);
             var quake = Build.Add<CameraQuake>(cameraObject);
             s.DarkArea = BuildGimmicks();
+            var cheatMode = BuildCheatMode(s);
+            Build.Add<PlayerInputEvents>(s.Player).On("Move", s.Player.GetComponent<PlayerMover>().onMove)
+                .On("Jump", s.Player.GetComponent<PlayerJumper>().OnJump).On("Cheat", s.Player.GetComponent<CheatPlayerController>().OnCheatButton)
+                .On("EnterCheat", cheatMode.InputEnterCheat).On("QuitCheat", cheatMode.InputQuitCheat);
+            EndingManager ending = null;
+            EndingWarp warp = null;
+            if (!spec.Goal) ending = BuildEnding(s, cameraObject, out warp);
 
             var inGame = Build.Add<InGameManager>(Build.Go("InGameManager"),
                 ("waterGageView", s.Gauge), ("playerManager", s.PlayerManager), ("player", s.Player), ("flagManager", flags.GetComponent<FlagManager>()),
                 ("deathSerifManager", Build.Asset<DeathSerifManager>("DeathSerifs", ("maxDeathLabelNum", 5), ("maxRespawnLabelNum", 5))),
-                ("cheatModeManager", BuildCheatMode(s)), ("spawnScript", s.Player.GetComponent<SpawnScript>()),
+                ("cheatModeManager", cheatMode), ("spawnScript", s.Player.GetComponent<SpawnScript>()), ("endingWarp", warp),
                 ("bgmSwitcer", BuildMusicZones(spec)), ("cameraQuake", quake), ("tvCameraQuake", tvQuake), ("changeCamera", changeCamera),
                 ("scenarioManager", s.Scenario), ("playersDebugModeScript", s.Player.GetComponent<PlayersDebugModeScript>()));
 
@@ -107,7 +115,7 @@ namespace Host
                 ("kantaiTextSprites", Sprites("SuperFalling_zhs", 4)), ("hantaiTextSprites", Sprites("SuperFalling_zht", 4)));
             var stage = Build.Go("StageManager");
             Build.Add<StageManager>(stage,
-                ("inGameManager", inGame), ("endingManager", spec.Goal ? null : Build.Add<EndingManager>(Build.Go("EndingManager"))),
+                ("inGameManager", inGame), ("endingManager", ending),
                 ("goalHandler", spec.Goal ? BuildGoal(s) : null), ("failedHandlers", new[] { Build.Add<FailedHandler>(fallOut) }),
                 ("preStageName", spec.Pre), ("nowStageName", spec.Now), ("nextStageName", spec.Next), ("nextTransition", spec.NextTransition),
                 ("isHardMode", spec.Hard), ("telopBox", s.TextLine.transform.parent.GetComponent<RectTransform>()),
@@ -210,7 +218,7 @@ namespace Host
             Build.Add<AreaTimerManager>(flags, ("areaTimerCols", new[]
             {
                 Build.Add<AreaTimerCollision>(Build.Go("AreaTimerDummy")),
-                Build.Add<AreaTimerCollision>(Zone("AreaTimer1", new Vector3(20f, 10f, 0f)), ("areaTimerMax", 20f)),
+                Build.Add<AreaTimerCollision>(Zone("AreaTimer1", new Vector3(20f, 10f, 0f)), ("areaTimerMax", 10f)),
             }), ("maxLabelNums", new[] { 1, 4 }));
             return flags;
         }
@@ -260,7 +268,6 @@ namespace Host
                 ("waterLostXMark", xMark), ("rb", body));
             Build.Add<AbsoluteLineManager>(player, ("absoluteAreas", new[] { Zone("AbsoluteArea1", new Vector3(40f, 15f, 0f), tag: "Area") }),
                 ("absoluteLineTouchedState", new bool[1]));
-            Build.Add<PlayerInputEvents>(player).On("Move", mover.onMove).On("Jump", jumper.OnJump);
             AddPlayerDebugTools(player, s.Canvas.transform);
 
             var virtualCamera = Build.Go("VirtualCamera");
@@ -281,11 +288,64 @@ namespace Host
                 }));
         }
 
-        /// <summary>What the stage needs of cheat mode to run; the UFO, its rail, destinations and panel are not built yet.</summary>
-        static CheatModeManager BuildCheatMode(StageParts s) =>
-            Build.Add<CheatModeManager>(Build.Go("CheatModeManager"), ("lightDarkener", s.DarkArea),
+        /// <summary>
+        /// Cheat mode: the UFO prefab (lights, collider, PlayerSeat), its rail rising from the start
+        /// to Destination2 past Destination1, the panel with its texts and start button, and the
+        /// hold prompt the player's cheat controller shows after a landing (hidden in hard mode).
+        /// </summary>
+        static CheatModeManager BuildCheatMode(StageParts s)
+        {
+            var ufo = Build.Prefab("UFO", go =>
+            {
+                Build.Add<UFOLightController>(go, ("whiteLight", Build.Go("WhiteLight", go.transform, active: false)),
+                    ("yellowLight", Build.Go("YellowLight", go.transform, active: false)));
+                Build.Add<BoxCollider2D>(go, ("isTrigger", true), ("size", new Vector2(6f, 2f)));
+                Build.Add<UFOCollider>(go);
+                Build.Go("PlayerSeat", new Vector3(0f, -2f, 0f), go.transform);
+            });
+            var rail = Build.Add<DOTweenPath>(Build.Go("UFORail"));
+            rail.wps = new List<Vector3> { new Vector3(0f, 20f, 0f), new Vector3(20f, 30f, 0f), new Vector3(40f, 40f, 0f), new Vector3(60f, 50f, 0f), new Vector3(80f, 60f, 0f) };
+            var destinations = new[] { (1, new Vector3(40f, 40f, 0f), 3), (2, new Vector3(80f, 60f, 0f), 4) }
+                .Select(d => Build.Add<DestinationUFO>(Zone($"Destination{d.Item1}", d.Item2, tag: "UFODestination"), ("destinationMaxNum", d.Item3))).ToArray();
+
+            var panel = Build.Go("CheatPanel", s.Canvas.transform, ui: true);
+            var animator = Build.Add<CheatPanelAnimator>(panel, ("enterTransitions", Player()), ("exitTransitions", Player()));
+            Build.Add<CheatPanelTranslation>(panel, ("headerText", Text("CheatHeader", panel.transform)), ("descriptionText", Text("CheatDescription", panel.transform)),
+                ("backButtonText_Pre", Text("CheatBackPre", panel.transform)), ("backButtonText_Post", Text("CheatBackPost", panel.transform)),
+                ("confirmButtonText_Pre", Text("CheatConfirmPre", panel.transform)), ("confirmButtonText_Post", Text("CheatConfirmPost", panel.transform)));
+            var nav = Build.Go("CheatNav", s.Canvas.transform, ui: true);
+            var navigator = Build.Go("CheatNavigator", nav.transform, ui: true, active: false);
+            ButtonPrompt(navigator.transform, "CheatPrompt", "C", "Triangle", "Y", "X");
+            Build.Add<CheatInputNav>(nav);
+            Build.Add<CheatNavigatorActivator>(nav, ("cheatNavigatorUI", navigator));
+
+            var manager = Build.Add<CheatModeManager>(Build.Go("CheatModeManager"), ("lightDarkener", s.DarkArea),
                 ("cheatSerifManager", Build.Asset<CheatSerifManager>("CheatSerifs", ("firstButtonSerifMaxNum", 3), ("secondButtonSerifMaxNum", 6),
-                    ("PickUpSerifMaxNum", 6), ("CarrySerifMaxNum", 6), ("CancelSerifMaxNum", 6), ("ReleaseSerifMaxNum", 6))));
+                    ("PickUpSerifMaxNum", 6), ("CarrySerifMaxNum", 6), ("CancelSerifMaxNum", 6), ("ReleaseSerifMaxNum", 6))),
+                ("ufo", ufo), ("UFORail", rail), ("destinationUFOs", destinations), ("cheatModeUI", animator));
+            Build.Set(manager, "CheatStartButton", Button("CheatStart", panel.transform, () => manager.CheatModeManage()));
+            return manager;
+        }
+
+        /// <summary>
+        /// Ending stages: the warp zone (where Tutorial and Stage1 have the goal) into the ending
+        /// area, and the ending manager with its line counts and the gates ED01..ED08 as children.
+        /// </summary>
+        static EndingManager BuildEnding(StageParts s, GameObject mainCamera, out EndingWarp warp)
+        {
+            var goal = Build.Add<Animator>(Build.Go("EndingGoal", new Vector3(0f, 300f, 0f)));
+            warp = Build.Add<EndingWarp>(Zone("EndingWarp", new Vector3(100f, 20f, 0f)),
+                ("_warpTarget", Build.Go("EndingArea", new Vector3(0f, 300f, 0f)).transform),
+                ("confiner", Build.Add<CinemachineConfiner>(s.VirtualCamera.gameObject)), ("mainCamera", mainCamera),
+                ("fadeTogePannel", Build.Go("FadeTogePanel", s.Canvas.transform, ui: true).transform),
+                ("bgChangeToggle", Build.Add<LeanToggle>(Build.Go("EndingBackground"))), ("endingAnimWaitMs", 3000), ("goalAnimator", goal));
+            var endingObject = Build.Go("EndingManager");
+            var lines = Build.Add<EndingSerifManager>(endingObject, ("part1maxSerifNum", 2), ("part2maxSerifNum", 3));
+            for (int n = 1; n <= 8; n++)
+                Build.Add<EnterEndingGate>(Zone($"ED0{n}", new Vector3(-45f + 10f * n, 310f, 0f)), ("_transitionType", TransitionType.ED01 + (n - 1)))
+                    .transform.SetParent(endingObject.transform, true);
+            return Build.Add<EndingManager>(endingObject, ("endingSerifManager", lines), ("goalAnimator", goal));
+        }
 
         /// <summary>Water, save, no-death, balloon, trampoline, moving block, land climber and dark area; returns the dark area.</summary>
         static LightDarkener BuildGimmicks()

@@ -192,8 +192,7 @@ public class GameManager : MonoBehaviour
             stageManager.SettingFadeIn();
         }
 
-        SaveManager.Instance.CreateSettingsSaveData(seVolume, bgmVolume, voiceVolume,
-            DisplayLine, LineFreq, CharaSize, Language, ScreenSize);
+        SaveSettings();
         isMovingSettings = false;
     }
 
@@ -204,9 +203,14 @@ public class GameManager : MonoBehaviour
     {
         if (instance == this)
         {
-            SaveManager.Instance.CreateSettingsSaveData(seVolume, bgmVolume, voiceVolume,
-                DisplayLine, LineFreq, CharaSize, Language, ScreenSize);
+            SaveSettings();
         }
+    }
+
+    private void SaveSettings()
+    {
+        SaveManager.Instance.CreateSettingsSaveData(seVolume, bgmVolume, voiceVolume,
+            DisplayLine, LineFreq, CharaSize, Language, ScreenSize);
     }
 
     #endregion

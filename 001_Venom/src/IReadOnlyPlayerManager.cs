@@ -2,7 +2,8 @@ using Cysharp.Threading.Tasks;
 using UnityEngine;
 
 /// <summary>
-/// Exposes only the player's rigidbody velocity, one axis per call.
+/// Read-only view of the player: rigidbody velocity one axis per call, landing and death state,
+/// the water gauge and the counts kept for achievements.
 /// </summary>
 public interface IReadOnlyPlayerManager
 {

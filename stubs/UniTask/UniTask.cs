@@ -12,7 +12,7 @@ namespace Cysharp.Threading.Tasks
 {
     public enum PlayerLoopTiming { Update, FixedUpdate }
 
-    public enum UniTaskStatus { Pending, Succeeded, Faulted, Canceled }
+    internal enum UniTaskStatus { Pending, Succeeded, Faulted, Canceled }
 
     /// <summary>The completion state a UniTask waits on.</summary>
     internal class Promise
@@ -69,8 +69,6 @@ namespace Cysharp.Threading.Tasks
         internal readonly Promise promise;
 
         internal UniTask(Promise promise) { this.promise = promise; }
-
-        public UniTaskStatus Status => promise?.Status ?? UniTaskStatus.Succeeded;
 
         public Awaiter GetAwaiter() => new Awaiter(promise);
 
@@ -183,8 +181,6 @@ namespace Cysharp.Threading.Tasks
 
         internal UniTask(Promise<T> promise) { this.promise = promise; result = default; }
         internal UniTask(T result) { promise = null; this.result = result; }
-
-        public UniTaskStatus Status => promise?.Status ?? UniTaskStatus.Succeeded;
 
         public Awaiter GetAwaiter() => new Awaiter(this);
 

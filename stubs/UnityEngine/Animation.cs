@@ -11,7 +11,6 @@ namespace UnityEngine
 
         public void SetTrigger(string name) => triggers.Add(name);
         public void SetBool(string name, bool value) => bools[name] = value;
-        public bool GetBool(string name) => bools.TryGetValue(name, out var value) && value;
 
         /// <summary>Stand-in only: every trigger set so far, oldest first.</summary>
         public IReadOnlyList<string> Triggers => triggers;

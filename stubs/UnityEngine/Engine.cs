@@ -29,7 +29,6 @@ namespace UnityEngine
         internal static readonly List<Func<bool>> updateRunners = new List<Func<bool>>();
         internal static readonly List<Func<bool>> fixedUpdateRunners = new List<Func<bool>>();
         internal static readonly List<Action> physicsStep = new List<Action>();
-        internal static readonly List<Action> lateTickers = new List<Action>();
         static readonly Queue<(SendOrPostCallback, object)> posted = new Queue<(SendOrPostCallback, object)>();
 
         static int objectCounter;
@@ -61,8 +60,6 @@ namespace UnityEngine
 
         /// <summary>Registers a scene by name, with the code that builds its objects.</summary>
         public static void RegisterScene(string name, Action build) => sceneBuilders[name] = build;
-
-        internal static bool HasScene(string name) => sceneBuilders.ContainsKey(name);
 
         /// <summary>
         /// Starts the player: runs the [RuntimeInitializeOnLoadMethod]s of the given assemblies
@@ -161,7 +158,6 @@ namespace UnityEngine
             foreach (var mb in Snapshot()) Call(mb, "Update");
             RunCoroutines();
             foreach (var mb in Snapshot()) Call(mb, "LateUpdate");
-            foreach (var t in lateTickers.ToArray()) t();
 
             RunDestroys();
             ProcessSceneLoads();
@@ -177,14 +173,11 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Runs the given number of frames.</summary>
-        public static void RunFrames(int frames)
-        {
-            for (int i = 0; i < frames && !QuitRequested; i++) Step();
-        }
-
         /// <summary>Runs frames until the given game time has passed.</summary>
-        public static void Advance(float seconds) => RunFrames((int)Math.Round(seconds / FixedStep));
+        public static void Advance(float seconds)
+        {
+            for (int i = (int)Math.Round(seconds / FixedStep); i > 0 && !QuitRequested; i--) Step();
+        }
 
         static MonoBehaviour[] Snapshot() => behaviours.ToArray();
 
@@ -250,7 +243,7 @@ namespace UnityEngine
             foreach (var mb in behaviours.ToArray()) { mb.destroyed = true; mb.CancelDestroyToken(); }
             objects.Clear(); behaviours.Clear(); startQueue.Clear(); destroyQueue.Clear(); coroutines.Clear();
             sceneBuilders.Clear(); sceneLoads.Clear(); updateRunners.Clear(); fixedUpdateRunners.Clear();
-            physicsStep.Clear(); lateTickers.Clear(); posted.Clear();
+            physicsStep.Clear(); posted.Clear();
             activeScene = default; frameCount = 0; quitPending = false; QuitRequested = false;
             Time.Reset();
             Input.Reset();
@@ -574,7 +567,6 @@ namespace UnityEngine
             dst.transform.localPosition = src.transform.localPosition;
             dst.transform.localRotation = src.transform.localRotation;
             dst.transform.localScale = src.transform.localScale;
-            if (src.transform is RectTransform r) ((RectTransform)dst.transform).sizeDelta = r.sizeDelta;
             foreach (var c in src.components)
             {
                 if (c is Transform || c.destroyed) continue;

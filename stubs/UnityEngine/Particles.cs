@@ -82,7 +82,6 @@ namespace UnityEngine
             readonly ParticleSystem ps;
             internal EmissionModule(ParticleSystem ps) { this.ps = ps; }
 
-            public int burstCount => ps.m_Bursts.Length;
             public Burst GetBurst(int index) => ps.m_Bursts[index];
             public void SetBurst(int index, Burst burst) => ps.m_Bursts[index] = burst;
             public void SetBursts(Burst[] bursts) => ps.m_Bursts = (Burst[])bursts.Clone();

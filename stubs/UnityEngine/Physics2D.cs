@@ -42,7 +42,6 @@ namespace UnityEngine
         public float mass { get => m_Mass; set => m_Mass = Mathf.Max(value, 0.0001f); }
         public float gravityScale { get => m_GravityScale; set => m_GravityScale = value; }
         public float linearDamping { get => m_LinearDamping; set => m_LinearDamping = value; }
-        public float angularDamping { get => m_AngularDamping; set => m_AngularDamping = value; }
         public Vector2 centerOfMass { get => m_CenterOfMass; set => m_CenterOfMass = value; }
 
         /// <summary>Set explicitly, or that of a disc of the body's radius (CircleCollider2D, else 0.5).</summary>

@@ -13,13 +13,6 @@ namespace UnityEngine.Rendering
 
         public static event Action<ScriptableRenderContext, Camera> beginCameraRendering;
         public static event Action<ScriptableRenderContext, Camera> endCameraRendering;
-
-        /// <summary>Stand-in only: the pipeline renders one camera (begin, then end callbacks).</summary>
-        public static void RenderCamera(Camera camera)
-        {
-            beginCameraRendering?.Invoke(default, camera);
-            endCameraRendering?.Invoke(default, camera);
-        }
     }
 
     public class Volume : MonoBehaviour

@@ -142,7 +142,5 @@ namespace UnityEngine
             get => localPosition;
             set => localPosition = new Vector3(value.x, value.y, localPosition.z);
         }
-
-        public Vector2 sizeDelta { get; set; }
     }
 }

@@ -9,6 +9,8 @@ using System.Reflection;
 using KanKikuchi.AudioManager;
 using Lean.Gui;
 using Lean.Transition;
+using MoreMountains.Feedbacks;
+using Steamworks;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -86,7 +88,9 @@ namespace Host
                     Engine.Step();
                     break;
                 case "click":
-                    Find(args[0]).GetComponent<LeanButton>().OnClick.Invoke();
+                    // A control without a LeanButton is only selected, as a pointer click does.
+                    var button = Find(args[0]).GetComponent<LeanButton>();
+                    if (button != null) button.OnClick.Invoke(); else EventSystem.current.SetSelectedGameObject(Find(args[0]));
                     Engine.Step();
                     break;
                 case "select":
@@ -169,6 +173,7 @@ namespace Host
         static void Navigate(string direction)
         {
             var current = EventSystem.current.currentSelectedGameObject;
+            if (current == null) return;
             var navigation = current.GetComponent<Selectable>().navigation;
             Selectable next = direction switch
             {
@@ -272,6 +277,7 @@ namespace Host
             if (selected != null) output.WriteLine("selected: " + selected.name);
             var saves = Directory.GetFiles(Application.persistentDataPath, "*.save").Select(Path.GetFileName).OrderBy(f => f);
             output.WriteLine("saves: " + string.Join(", ", saves));
+            output.WriteLine("steam: " + SteamUserStats.Describe());
         }
 
         static string Sound(string label, Component manager)
@@ -297,6 +303,7 @@ namespace Host
                     Animator a => $" triggers [{string.Join(", ", a.Triggers)}]",
                     Rigidbody2D r => $" velocity {r.linearVelocity} {r.bodyType}",
                     SpriteRenderer r => $" sprite {r.sprite?.name} enabled {r.enabled}",
+                    MMF_Player p => $" plays x{p.PlayCount}",
                     // Lean transitions only count their plays: "enterTransitions x2".
                     _ => string.Concat(c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
                         .Where(f => f.FieldType == typeof(LeanPlayer)).Select(f => $" {f.Name} x{((LeanPlayer)f.GetValue(c))?.BeginCount}")),

@@ -22,7 +22,8 @@ namespace Host
 
         /// <summary>
         /// The stage player's debug tools: free move (B, then WASD) and the DebugCanvas readouts, which
-        /// sit on a debug screen (inactive, shown only through PlayerIsInDebugMode) under the canvas.
+        /// sit with their component on a debug screen (inactive, shown only through PlayerIsInDebugMode)
+        /// under the canvas, so they refresh only while the screen is shown.
         /// </summary>
         public static void AddPlayerDebugTools(GameObject player, Transform canvas)
         {
@@ -33,7 +34,7 @@ namespace Host
                 ("PWG", player.GetComponent<PlayerWaterGage>()), ("RB", player.GetComponent<Rigidbody2D>()),
             };
             fields.AddRange(DebugReadouts.Select(name => (name, (object)Text(name, screen.transform))));
-            Build.Add<DebugCanvas>(player, fields.ToArray());
+            Build.Add<DebugCanvas>(screen, fields.ToArray());
         }
 
         static GameObject AddDebugMode(GameObject player, Transform canvas)

@@ -3,6 +3,7 @@
 // component the scenes carry to say Steam is up.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace Steamworks
@@ -45,6 +46,10 @@ namespace Steamworks
             stats[name] = data;
             return true;
         }
+
+        /// <summary>Stand-in only: the unlocked achievements and the stats, for the host's show.</summary>
+        public static string Describe() =>
+            $"achievements [{string.Join(", ", achievements.Where(a => a.Value).Select(a => a.Key))}], stats [{string.Join(", ", stats.Select(s => $"{s.Key}={s.Value}"))}]";
 
         /// <summary>Reads a stat (for the host and tests); false if it was never set.</summary>
         public static bool GetStat(string name, out int data) => stats.TryGetValue(name, out data);

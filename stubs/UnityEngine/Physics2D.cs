@@ -230,11 +230,13 @@ namespace UnityEngine
         /// points from b toward a; <paramref name="point"/> defaults to a's position. Raises
         /// OnTriggerEnter2D (either is a trigger) or OnCollisionEnter2D on both objects. A contact
         /// lasts until EndContact (or until a collider is destroyed or disabled); meanwhile each
-        /// physics step raises the Stay message and holds dynamic bodies on the surface.
+        /// physics step raises the Stay message and holds dynamic bodies on the surface. A disabled
+        /// collider, or one on an inactive object, starts no contact.
         /// </summary>
         public static void BeginContact(Collider2D a, Collider2D b, Vector2 normal, Vector2? point = null)
         {
             Hook();
+            if (!Alive(a) || !Alive(b)) return;
             var c = Find(a, b);
             bool isNew = c == null;
             if (isNew) contacts.Add(c = new Contact { a = a, b = b, trigger = a.isTrigger || b.isTrigger });

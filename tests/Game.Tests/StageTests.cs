@@ -58,6 +58,9 @@ namespace Game.Tests
             game.Run("leave MovingBlock\nleave MovingBlockTop\n" + string.Join("\n", Enumerable.Repeat("hold Jump 0.05", 4)) + "\ntouch Balloon\nwait 1");
             Assert.Equal(0.653f + 0.3f, Gauge, 2);
             Assert.False(Get<SpriteRenderer>("Balloon").enabled);
+            float refilled = Gauge;
+            game.Run("touch Balloon\nwait 1");
+            Assert.Equal(refilled, Gauge);
 
             game.Run("touch TrampolineTop\ntouch Trampoline");
             var body = Player.GetComponent<Rigidbody2D>();

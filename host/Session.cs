@@ -89,8 +89,9 @@ namespace Host
                     break;
                 case "click":
                     // A control without a LeanButton is only selected, as a pointer click does.
-                    var button = Find(args[0]).GetComponent<LeanButton>();
-                    if (button != null) button.OnClick.Invoke(); else EventSystem.current.SetSelectedGameObject(Find(args[0]));
+                    var control = Find(args[0]);
+                    var button = control.GetComponent<LeanButton>();
+                    if (button != null) button.OnClick.Invoke(); else EventSystem.current.SetSelectedGameObject(control);
                     Engine.Step();
                     break;
                 case "select":

@@ -55,7 +55,7 @@ public class PlayerJumper : MonoBehaviour
     /// <summary>
     /// ジャンプパワーを取得
     /// </summary>
-    public float NowJumpPower { get => jumpPowerValues[jumpCounter]; }
+    public float NowJumpPower { get => jumpCounter < maxJumpCounter ? jumpPowerValues[jumpCounter] : 0; }
 
     [Header("Input Action Asset")]
     [SerializeField]
@@ -123,8 +123,6 @@ public class PlayerJumper : MonoBehaviour
         this.PlayerWaterGage.StopWaterDecrease();
         // 6, 次回ジャンプ時用にjumpCounterを更新
         jumpCounter++;
-        // After the fifth jump the counter is 5, and no array has an index 5; the next Jump throws
-        // unless ResetJumpCounter runs first.
         if (jumpCounter >= 5)
         {
             hasFiveJump = true;
@@ -183,7 +181,7 @@ public class PlayerJumper : MonoBehaviour
         {
             // Set even when the jump fails; on the failure path nothing clears it here.
             jumping = true;
-            if (this.PlayerWaterGage.WaterGageValue > 0 && canJump)
+            if (this.PlayerWaterGage.WaterGageValue > 0 && canJump && jumpCounter < maxJumpCounter)
             {
                 Jump();
                 return;

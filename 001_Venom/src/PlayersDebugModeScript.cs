@@ -12,8 +12,6 @@ public class PlayersDebugModeScript : MonoBehaviour
     public bool PlayerIsInDebugMode
     {
         get => playerIsInDebugMode;
-        // The property also shows or hides debugScreen, but the B key skips that and changes only
-        // the field.
         set 
         {
             debugScreen.SetActive(value);
@@ -98,8 +96,7 @@ public class PlayersDebugModeScript : MonoBehaviour
 
         if (Input.GetKeyDown(KeyCode.B))
         {
-            playerIsInDebugMode = !playerIsInDebugMode;
-            OnPlayersDebugMode();
+            PlayerIsInDebugMode = !playerIsInDebugMode;
         }
     }
 

@@ -22,8 +22,8 @@ namespace Host
 
         /// <summary>
         /// The stage player's debug tools: free move (B, then WASD) and the DebugCanvas readouts, which
-        /// sit with their component on a debug screen (inactive, shown only through PlayerIsInDebugMode)
-        /// under the canvas, so they refresh only while the screen is shown.
+        /// sit with their component on a debug screen (inactive until B sets PlayerIsInDebugMode) under
+        /// the canvas, so they refresh only while the screen is shown.
         /// </summary>
         public static void AddPlayerDebugTools(GameObject player, Transform canvas)
         {

@@ -39,9 +39,17 @@ namespace Game.Tests
             Assert.True(TestGame.Find("WaterLostXMark").activeSelf);
             Assert.True(Playing(SEManager.Instance, "No_Water"));
 
+            game.Run("touch Balloon\nwait 1\nhold Jump 0.05\nwait 0.1");
+            Assert.Equal(5, Get<PlayerJumper>("Player").JumpCounter);
+            Assert.False(game.Logged("IndexOutOfRangeException"));
+
             game.Run("touch Water\nwait 0.6");
             Assert.Equal(1f, Gauge);
             Assert.Equal(0, Get<PlayerJumper>("Player").JumpCounter);
+
+            game.Run(string.Join("\n", Enumerable.Repeat("hold Jump 0.05", 5)) + "\nkey B\nwait 0.1");
+            Assert.True(TestGame.Find("DebugScreen").activeSelf);
+            Assert.Equal("5", Get<TMPro.TextMeshProUGUI>("jumpNumsText").text);
         }
 
         [Fact]

@@ -140,30 +140,30 @@ public class CheatSerifManager : ScriptableObject
     }
 
     /// <summary>
-    /// The integer Random.Range excludes its upper bound. A max of 5 gives 1 to 4. The same holds
-    /// for every Get...Num method below.
+    /// The integer Random.Range excludes its upper bound, so it is given max + 1. A max of 5 gives
+    /// 1 to 5. The same holds for every Get...Num method below.
     /// </summary>
     int GetSecondButtonSerifNum()
     {
-        return  UnityEngine.Random.Range(1 , secondButtonSerifMaxNum);
+        return  UnityEngine.Random.Range(1 , secondButtonSerifMaxNum + 1);
     }
     int GetCancelSerifNum()
     {
-        return  UnityEngine.Random.Range(1 , CancelSerifMaxNum);
+        return  UnityEngine.Random.Range(1 , CancelSerifMaxNum + 1);
     }
     int GetPickUpSerifNum()
     {
-        return  UnityEngine.Random.Range(1 , PickUpSerifMaxNum);
+        return  UnityEngine.Random.Range(1 , PickUpSerifMaxNum + 1);
     }
 
     public int GetCarrySerifNum()
     {
-        return  UnityEngine.Random.Range(1 , CarrySerifMaxNum);
+        return  UnityEngine.Random.Range(1 , CarrySerifMaxNum + 1);
     }
 
     public int GetReleaseSerifNum()
     {
-        return  UnityEngine.Random.Range(1 , ReleaseSerifMaxNum);
+        return  UnityEngine.Random.Range(1 , ReleaseSerifMaxNum + 1);
     }
 
 }

@@ -27,8 +27,7 @@ public class CollisionScaleChanger : MonoBehaviour
 
     public void OnCollisionEnter2D(Collision2D collision)
     {
-        // Only hits faster than triggerVelocity react, so with the defaults the smallest visible
-        // pulse is about 0.8 times the size.
+        // Only hits faster than triggerVelocity react.
         if (collision.relativeVelocity.magnitude > triggerVelocity)
         {
             // 既に倍率アニメーションが進行中なら止めてから割合を再計算する
@@ -38,8 +37,8 @@ public class CollisionScaleChanger : MonoBehaviour
             }
 
             // 衝突速度に応じて倍率　maxVelocityにて上限に達する
-            float scaleSize = collision.relativeVelocity.magnitude / maxVelocity;
-            // Collision speed over maxVelocity gives the factor; with the defaults a speed of 15
+            float scaleSize = 1f + (maxScale - 1f) * (collision.relativeVelocity.magnitude - triggerVelocity) / (maxVelocity - triggerVelocity);
+            // From 1 at triggerVelocity to maxScale at maxVelocity; with the defaults a speed of 9
             // gives 1.5 and a speed of 25 is clamped to 2.
             scaleSize = Mathf.Clamp(scaleSize, 0, maxScale);
 

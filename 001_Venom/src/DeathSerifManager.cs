@@ -87,12 +87,12 @@ public class DeathSerifManager : ScriptableObject, IScenarioType
     {
         if(labelNum == 400)
         {
-            // Random.Range with ints excludes the upper bound; with 5, labels 1 to 4 are picked.
-            return Random.Range(1, maxDeathLabelNum);
+            // Random.Range with ints excludes the upper bound; with 5, labels 1 to 5 are picked.
+            return Random.Range(1, maxDeathLabelNum + 1);
         }
         else if(labelNum == 500)
         {
-            return Random.Range(1, maxRespawnLabelNum);
+            return Random.Range(1, maxRespawnLabelNum + 1);
         }
         // Only 400 and 500 are mapped; any other number gives -1.
         return -1; // 無効なラベル番号

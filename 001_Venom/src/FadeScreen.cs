@@ -28,31 +28,29 @@ public class FadeScreen : MonoBehaviour
 
     public async UniTask FadeOutIn(float fadeDuration)
     {
-        // Fade, hold and fade back, each a third of the total. The hold casts to int before
-        // dividing, so 0.3 s gives no hold and 2.5 s gives 666 ms.
+        // Fade, hold and fade back, each a third of the total: 0.3 s gives a 100 ms hold.
         await Fade(0f, 1f, fadeDuration / 3);
-        await UniTask.Delay(1000 * (int)fadeDuration / 3);
+        await UniTask.Delay((int)(1000 * fadeDuration / 3));
         await Fade(1f, 0f, fadeDuration / 3);
     }
     public async UniTask FadeOutIn()
     {
         await Fade(0f, 1f, defaultDuration / 3);
-        // With the default 0.3 s, (int) gives 0, so there is no hold.
-        await UniTask.Delay(1000 * (int)defaultDuration / 3);
+        await UniTask.Delay((int)(1000 * defaultDuration / 3));
         await Fade(1f, 0f, defaultDuration / 3);
     }
     public async UniTask FadeOutInLong(float fadeDuration)
     {
         await Fade(0f, 1f, fadeDuration / 6);
         // Each fade is a sixth and the hold is two thirds; for 6 s that is 1 s, 4000 ms, 1 s.
-        await UniTask.Delay(1000 * (int)fadeDuration / 3* 2);
+        await UniTask.Delay((int)(1000 * fadeDuration / 3 * 2));
         await Fade(1f, 0f, fadeDuration / 6);
     }
     public async UniTask FadeOutInSoLong(float fadeDuration)
     {
         await Fade(0f, 1f, fadeDuration / 10);
         // Each fade is a tenth and the hold is four fifths; for 10 s that is 1 s, 8000 ms, 1 s.
-        await UniTask.Delay(1000 * (int)fadeDuration / 5 * 4);
+        await UniTask.Delay((int)(1000 * fadeDuration / 5 * 4));
         await Fade(1f, 0f, fadeDuration / 10);
     }
 

@@ -81,8 +81,8 @@ public class LineTrampoline : MonoBehaviour, ITrampoline
     }
 
     /// <summary>
-    /// Reacts only to colliders touching the top collider. Kinematic players are ignored, but they
-    /// are still stored, so Update bends the line for them too.
+    /// Reacts only to colliders touching the top collider. Kinematic players are ignored and not
+    /// stored, so Update does not bend the line for them.
     /// </summary>
     void OnTriggerEnter2D(Collider2D other)
     {
@@ -91,7 +91,7 @@ public class LineTrampoline : MonoBehaviour, ITrampoline
         player = other.GetComponent<PlayerTrampolineBouncer>();
         if (player == null) return;
 
-        if (other.gameObject.GetComponent<PlayerManager>().isKinematic) return;
+        if (other.gameObject.GetComponent<PlayerManager>().isKinematic) { player = null; return; }
 
         player.OnTrampolineEnter(this);
     }
@@ -164,8 +164,7 @@ public class LineTrampoline : MonoBehaviour, ITrampoline
     }
 
     /// <summary>
-    /// (playerLocal.y - playerLocal.y) is always zero, so every Y offset is zero and the points sit
-    /// level with the player, spread only by their X offsets.
+    /// The Y offsets grow with the player's depth below the top of the collider.
     /// </summary>
     void UpdateTrampolineLineWithPlayer()
     {
@@ -173,7 +172,7 @@ public class LineTrampoline : MonoBehaviour, ITrampoline
         for (int i = 0; i < bounceLocalPoints.Length; i++)
         {
             Vector3 playerLocal = transform.InverseTransformPoint(player.transform.position);
-            offsets[i] = new Vector3(bounceLocalPoints[i].x, bounceLocalPoints[i].y * (playerLocal.y - playerLocal.y) / playerLineYInfluence);
+            offsets[i] = new Vector3(bounceLocalPoints[i].x, bounceLocalPoints[i].y * (playerLocal.y - colliderCenterTopPoint.y) / playerLineYInfluence);
         }
 
         for (int i = 0; i < offsets.Length; i++)
@@ -227,12 +226,12 @@ public class LineTrampoline : MonoBehaviour, ITrampoline
         for (int i = 0; i < pointCount; i++)
         {
             // Weight is highest at the middle point. With 5 points and 0.65 attenuation: i=0 gives
-            // 5 - 2.5 x 0.65 = 3.375.
-            float weight = pointCount - Mathf.Abs(i - pointCount / 2f) * bounceAttenuation;
+            // 5 - 2 x 0.65 = 3.7.
+            float weight = pointCount - Mathf.Abs(i - (pointCount - 1) / 2f) * bounceAttenuation;
             float offsetY = Mathf.Sin(animationProgress) * Mathf.Cos(animationProgress) * bounceAmplitudeY * weight;
-            // X spacing is one unit per point, from -2.5 to 1.5, and does not use the collider
-            // width.
-            float offsetX = i - pointCount / 2f;
+            // The points are spread evenly between the two ends of the line, centred on the
+            // middle point.
+            float offsetX = (i - (pointCount - 1) / 2f) * 2f * halfWidth / (pointCount + 1);
             Vector3 localOffset = new Vector3(offsetX, offsetY);
             Vector3 linePoint = Quaternion.Euler(0f, 0f, transform.eulerAngles.z) * localOffset + betweenPoint;
             lineRenderer.SetPosition(i + 1, linePoint);

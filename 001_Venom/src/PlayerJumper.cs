@@ -198,9 +198,8 @@ public class PlayerJumper : MonoBehaviour
         }
         else
         {
-            // Also runs on started and canceled phases, so a blocked press during ending select
-            // can report failure more than once.
-            if (isProhibitedJumpOnEndingSelect)
+            // A blocked press during ending select reports failure once, on its performed phase.
+            if (isProhibitedJumpOnEndingSelect && context.performed)
             {
                 onJumpFailed?.Invoke();
                 return;

@@ -59,7 +59,8 @@ public class PlayerSplashSpawner : MonoBehaviour
     {
         GameObject splashParent = splashParticle.gameObject;
         //取得した子の持つParticleSystemを格納
-        allChildParticles = new List<ParticleSystem>(splashParent.GetComponentsInChildren<ParticleSystem>());
+        // Kept per splash, so a later splash does not replace the list this one resets.
+        var allChildParticles = new List<ParticleSystem>(splashParent.GetComponentsInChildren<ParticleSystem>());
 
         //取得したすべての子のうち、splashと冠していて、
         //衝突したらはじくように設定

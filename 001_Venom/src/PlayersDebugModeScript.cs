@@ -161,7 +161,7 @@ public class PlayersDebugModeScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Only turning rubber mode on does anything; turning it off leaves the children kinematic.
+    /// Turning rubber mode on makes the children kinematic; turning it off makes them dynamic again.
     /// </summary>
     private void OnRubberChange()
     {
@@ -173,6 +173,16 @@ public class PlayersDebugModeScript : MonoBehaviour
                 {
                     child.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
                     Debug.Log("Child Kinematic is True");
+                }
+            }
+        }
+        else
+        {
+            foreach (Transform child in children)
+            {
+                if (child.GetComponent<Rigidbody2D>() != null)
+                {
+                    child.GetComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Dynamic;
                 }
             }
         }

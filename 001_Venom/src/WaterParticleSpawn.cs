@@ -33,12 +33,12 @@ public class WaterParticleSpawn : MonoBehaviour
                         particle.transform.position = new Vector3(position.x, position.y - 2, position.z);
                         particle.SetActive(true);
                         particle.GetComponent<ParticleSystem>().Play();
-
-                        if (other.tag == "Player")
-                        {
-                            SEManager.Instance.Play("SE/Water/diving");
-                        }
                     }
+                }
+
+                if (other.tag == "Player")
+                {
+                    SEManager.Instance.Play("SE/Water/diving");
                 }
             }
         }

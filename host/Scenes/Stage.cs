@@ -320,8 +320,8 @@ namespace Host
             Build.Add<CheatNavigatorActivator>(nav, ("cheatNavigatorUI", navigator));
 
             var manager = Build.Add<CheatModeManager>(Build.Go("CheatModeManager"), ("lightDarkener", s.DarkArea),
-                ("cheatSerifManager", Build.Asset<CheatSerifManager>("CheatSerifs", ("firstButtonSerifMaxNum", 3), ("secondButtonSerifMaxNum", 6),
-                    ("PickUpSerifMaxNum", 6), ("CarrySerifMaxNum", 6), ("CancelSerifMaxNum", 6), ("ReleaseSerifMaxNum", 6))),
+                ("cheatSerifManager", Build.Asset<CheatSerifManager>("CheatSerifs", ("firstButtonSerifMaxNum", 3), ("secondButtonSerifMaxNum", 5),
+                    ("PickUpSerifMaxNum", 5), ("CarrySerifMaxNum", 5), ("CancelSerifMaxNum", 5), ("ReleaseSerifMaxNum", 5))),
                 ("ufo", ufo), ("UFORail", rail), ("destinationUFOs", destinations), ("cheatModeUI", animator));
             Build.Set(manager, "CheatStartButton", Button("CheatStart", panel.transform, () => manager.CheatModeManage()));
             return manager;

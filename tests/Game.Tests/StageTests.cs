@@ -27,7 +27,11 @@ namespace Game.Tests
         public void JumpsSpendWaterAndRiseUntilTheSixthIsRefusedThenWaterRefills()
         {
             using var game = new TestGame();
-            game.Run(Spawned + "\nland Platform1\nleave Platform1\nhold Jump 0.05");
+            // Landing again within 1.5 s of leaving keeps the player landed.
+            game.Run(Spawned + "\nland Platform1\nleave Platform1\nwait 0.5\nland Platform1\nwait 1.5");
+            Assert.True(Player.IsLand);
+
+            game.Run("leave Platform1\nhold Jump 0.05");
             float y = Player.transform.position.y;
             Assert.Equal(0.989f, Gauge, 3);
             game.Run("wait 0.2");
@@ -78,6 +82,11 @@ namespace Game.Tests
             Assert.Equal(1, Player.TotalOnTrampolineCounts);
             Assert.True(body.linearVelocity.y > 0f);
             Assert.True(Playing(SEManager.Instance, "trumpoline_jump"));
+
+            // Released, the line wobbles with its points spread evenly about the trampoline's middle.
+            var line = TestGame.Find("Trampoline").GetComponent<LineRenderer>();
+            Assert.Equal(0f, line.GetPosition(3).x, 3);
+            Assert.Equal(-line.GetPosition(1).x, line.GetPosition(5).x, 3);
         }
 
         [Fact]
@@ -149,6 +158,13 @@ namespace Game.Tests
             Assert.False(Player.IsDeath);
             game.Run("wait 1.2");
             Assert.False(ScreenBlack);
+
+            // A balloon refill that comes during the death check ends it.
+            game.Run("leave Platform3\n" + string.Join("\n", Enumerable.Repeat("hold Jump 0.05", 5)) + "\ntouch Balloon\nland Platform3\nwait 0.5");
+            Assert.True(Gauge > 0f);
+            Assert.False(Player.IsDeath);
+            game.Run("wait 5");
+            Assert.Single(game.Log, l => l.StartsWith("SpawnPlayer at: (40.00, 19.00)"));
         }
 
         [Fact]

@@ -93,6 +93,7 @@ public class CheatModeManager : MonoBehaviour, IScenarioType
 
     public void DeinitializeScenario()
     {
+        cheatSerifManager.OnSpawnSerif -= SpawnSerif;
         scenarioManager.OnSerifFinished -= FinalizeSerif;
         scenarioManager = null;
     }

@@ -23,14 +23,15 @@ public class CheatPanelTranslation : MonoBehaviour
 
     private void Start()
     {
-        // Start applies the language in use at load. The OnEnable subscription only catches later
-        // changes.
         UpdateLanguageUI(GameManager.instance.Language);
     }
 
     void OnEnable()
     {
         SettingsChanger.Instance.OnLanguageChanged += UpdateLanguageUI;
+        // A change made while the panel was hidden was not received, so the current language is
+        // applied again.
+        UpdateLanguageUI(GameManager.instance.Language);
     }
 
     void OnDisable()

@@ -11,6 +11,7 @@ public class ColliderChecker : MonoBehaviour
     [SerializeField] private bool hasCollision = false; // コリジョン完了
     [SerializeField] private int collisionNum = 0;
     private bool isCheckingCollision = false;
+    private int checkCount = 0;
 
     public bool IsCollision { 
     
@@ -71,7 +72,8 @@ public class ColliderChecker : MonoBehaviour
     }
 
     /// <summary>
-    /// Leaving clears the flag, so the delayed check below fails and nothing fires.
+    /// Leaving clears the flag, so the delayed check below fails and nothing fires; a check that a
+    /// later arrival replaced does not fire either.
     /// </summary>
     public void OnCollisionExit2D(Collision2D _collision)
     {
@@ -92,12 +94,13 @@ public class ColliderChecker : MonoBehaviour
     async UniTaskVoid CheckCollisionTime()
     {
         isCheckingCollision = true;
+        int check = ++checkCount;
 
         await UniTask.Delay(1000);
 
         // Nothing fires once hasCollision is set, and re-entering restarts the one-second wait
         // from zero.
-        if (isCheckingCollision && !hasCollision)
+        if (isCheckingCollision && !hasCollision && check == checkCount)
         {
             isCollision = true;
             OnFlagUpdate?.Invoke(collisionNum);

@@ -92,8 +92,7 @@ public class EndingManager : MonoBehaviour, IScenarioType
             hasSeenEnding4 = data.hasSeenEnding4;
             hasSeenEnding5 = data.hasSeenEnding5;
             hasSeenEnding6 = data.hasSeenEnding6;
-            // hasSeenEnding7 is not read from save data, so after loading it keeps its inspector
-            // value.
+            hasSeenEnding7 = data.hasSeenEnding7;
             hasSeenEndingHard = data.hasSeenEndingHard;
             hasSeenAllEnding = data.hasSeenAllEnding;
         }

@@ -118,10 +118,7 @@ public class InGameManager : MonoBehaviour
         saveInGameData = SaveManager.Instance;
         spawnScript.FlagManager = flagManager;
 
-        spawnScript.OnChangeCameraPosition += (Vector2 playerPosition) =>
-        {
-            changeCamera.ChangeCameraPositonToPlayer(playerPosition).Forget();
-        };
+        spawnScript.OnChangeCameraPosition += ChangeCameraPositonToPlayer;
         spawnScript.OnScenBacked += RestartBGM;
         // Reset is allowed only when the player object carries the debug-mode component.
         if (player.GetComponent<PlayersDebugModeScript>() != null) spawnScript.CanReset = true;
@@ -209,13 +206,13 @@ public class InGameManager : MonoBehaviour
 
         noSerifScenarioType = null;
 
-        // This removes a new lambda instance, not the one added in Awake, so the original handler
-        // stays subscribed.
-        spawnScript.OnChangeCameraPosition -= (Vector2 playerPosition) =>
-        {
-            changeCamera.ChangeCameraPositonToPlayer(playerPosition).Forget();
-        };
+        spawnScript.OnChangeCameraPosition -= ChangeCameraPositonToPlayer;
         spawnScript.OnScenBacked -= RestartBGM;
+    }
+
+    private void ChangeCameraPositonToPlayer(Vector2 playerPosition)
+    {
+        changeCamera.ChangeCameraPositonToPlayer(playerPosition).Forget();
     }
 
     #region 初期化
@@ -433,8 +430,8 @@ public class InGameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Only one quake runs at a time; fall states other than MiddleFall and BigFall still set
-    /// cameraQuaking but start no quake, so nothing clears it.
+    /// Only one quake runs at a time; fall states other than MiddleFall and BigFall start no quake
+    /// and leave cameraQuaking clear.
     /// </summary>
     public void CameraQuake(PlayerFaller.FallState fallStates)
     {
@@ -452,6 +449,9 @@ public class InGameManager : MonoBehaviour
                 break;
             case PlayerFaller.FallState.BigFall:
                 cameraQuake.FallQuake().Forget();
+                break;
+            default:
+                cameraQuaking = false;
                 break;
         }
     }
@@ -583,11 +583,15 @@ public class InGameManager : MonoBehaviour
 
     /// <summary>
     /// The switch to Dying completes before the death dialogue is spawned; afterwards play resumes
-    /// with a forced switch.
+    /// with a forced switch. If the switch was refused because another was running, no death
+    /// dialogue is spawned.
     /// </summary>
     private async UniTask StartDeathSerifScenario()
     {
-        await UpdateScenarioType(ScenarioType.Dying, true);
+        if (!await UpdateScenarioType(ScenarioType.Dying, true))
+        {
+            return;
+        }
         await deathSerifManager.DeathSerifSpawn();
 
         UpdateScenarioType(ScenarioType.Playing, true).Forget();

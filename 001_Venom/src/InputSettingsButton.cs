@@ -11,10 +11,13 @@ public class InputSettingsButton : MonoBehaviour
     private InputActionReference settingsButtonAction;
     private void Start()
     {
-        // Handlers are never removed, so the actions keep calling this after the object is
-        // destroyed.
         inputActionAsset.action.performed += OnSettingsButtonPressed;
         settingsButtonAction.action.performed += OnSettingsButtonPressed;
+    }
+    private void OnDestroy()
+    {
+        inputActionAsset.action.performed -= OnSettingsButtonPressed;
+        settingsButtonAction.action.performed -= OnSettingsButtonPressed;
     }
     private void OnSettingsButtonPressed(InputAction.CallbackContext context)
     {

@@ -296,15 +296,21 @@ public class PlayerManager : MonoBehaviour, IReadOnlyPlayerManager
     }
     /// <summary>
     /// Landing stays true for IsLandMakeOffDuration (1.5 s) after leaving a collider, giving
-    /// coyote-time style leeway. The delayed write happens even if the player has landed again
-    /// meanwhile, so IsLand can drop briefly while touching ground.
+    /// coyote-time style leeway. A landing meanwhile cancels the delayed write.
     /// </summary>
     private async void OnCollisionExit2D(Collision2D other)
     {
         if (isDeath) return;
         // After this 1.5 s, LandCancelCheck waits another 1 s and then clears landCheck. A new
-        // landing inside that window cancels it through LandCancelCheckCancel.
-        await UniTask.Delay(IsLandMakeOffDuration);
+        // landing inside either wait cancels it through LandCancelCheckCancel.
+        try
+        {
+            await UniTask.Delay(IsLandMakeOffDuration, cancellationToken: isLandCancel_cts.Token);
+        }
+        catch (OperationCanceledException)
+        {
+            return;
+        }
         IsLand = false;
         LandCancelCheck(isLandCancel_cts.Token).Forget();
     }
@@ -465,9 +471,9 @@ public class PlayerManager : MonoBehaviour, IReadOnlyPlayerManager
     }
     /// <summary>
     /// Counts up only while the gauge stays at or below zero. A refill, a token cancel or reaching
-    /// deathCheckDuration (4 s of frame time) ends the loop. Every exit except a cancel falls
-    /// through to PlayerDeath, so a gauge refilled after 1 s still kills the player. PlayerDeath
-    /// itself returns early while isDeathBlocked is set.
+    /// deathCheckDuration (4 s of frame time) ends the loop. Only reaching deathCheckDuration falls
+    /// through to PlayerDeath; a refill ends the check so a later empty landing starts a new one.
+    /// PlayerDeath itself returns early while isDeathBlocked is set.
     /// </summary>
     async UniTask DeathCheck(CancellationToken token)
     {
@@ -486,6 +492,11 @@ public class PlayerManager : MonoBehaviour, IReadOnlyPlayerManager
         }
         catch (OperationCanceledException)
         {
+            return;
+        }
+        if (playerWaterGage.WaterGageValue > 0)
+        {
+            hasPlayedDeathChack = false;
             return;
         }
         PlayerDeath();

@@ -40,7 +40,7 @@ public class PlayerWaterGage : MonoBehaviour
         set
         {
             // ゲージ量変更時のイベント
-            onWaterGageChanged?.Invoke(value);
+            onWaterGageChanged?.Invoke(Mathf.Clamp(value, 0.0f, 1.0f));
             // 0から1の間でクランプ
             waterGageValue = Mathf.Clamp(value, 0.0f, 1.0f);
             // Shows the X mark whenever the stored level reaches 0 and hides it otherwise, so any
@@ -103,8 +103,8 @@ public class PlayerWaterGage : MonoBehaviour
     /// <param name="recoverRate">回復量</param>
     public void WatarRecoverByBallon(float recoverRate)
     {
-        // The earlier source is neither cancelled nor disposed here, so an earlier balloon loop
-        // can keep running alongside the new one.
+        // The earlier balloon loop is cancelled, so only the new one refills.
+        ballon_cts?.Cancel();
         ballon_cts = new CancellationTokenSource();
         recoverGageValue = 0.0f;
         VolumeofWaterIncreaseByBallon(ballon_cts.Token, recoverRate).Forget();
@@ -146,11 +146,11 @@ public class PlayerWaterGage : MonoBehaviour
     }
 
     /// <summary>
-    /// The previous source is disposed without Cancel, so an earlier drain loop keeps its token and
-    /// may keep running.
+    /// The previous drain loop is cancelled before a new one starts.
     /// </summary>
     public void HasCanceledDecreaser()
     {
+        decrease_cts?.Cancel();
         decrease_cts?.Dispose();
         decrease_cts = new();
 

@@ -203,8 +203,9 @@ private void OnCollisionEnter2D(Collision2D other)
        if (other.gameObject.tag != "BallonWall")
        {
            isLand = true;
-           // Cancelling here has no effect on LeaveLandAfterDelay, which ignores this token.
+           // Cancels a pending LeaveLandAfterDelay, and gives the next one a fresh token.
            isLand_cts.Cancel();
+           isLand_cts = new CancellationTokenSource();
        }
 
        // isJumpCounting is never set in this file, so this reduces to the counter check.
@@ -235,7 +236,14 @@ private CancellationTokenSource isLand_cts = new CancellationTokenSource();
 /// </summary>
 private async void LeaveLandAfterDelay()
 {
-   await UniTask.Delay(1500);
+   try
+   {
+       await UniTask.Delay(1500, cancellationToken: isLand_cts.Token);
+   }
+   catch (System.OperationCanceledException)
+   {
+       return;
+   }
    isLand = false;
 }
 
@@ -264,8 +272,9 @@ private void OnTriggerEnter2D(Collider2D other)
        }
        else if (other.gameObject.tag == "Magma")
        {
-           // Disposes the previous token before replacing it so only one drain loop runs at a
-           // time.
+           // Cancels and disposes the previous token before replacing it so only one drain loop
+           // runs at a time.
+           decrease_cts?.Cancel();
            decrease_cts?.Dispose();
            decrease_cts = new CancellationTokenSource();
            VolumeofWaterDecrease(decrease_cts.Token).Forget();
@@ -335,8 +344,8 @@ private async void VolumeofWaterRises()
 
 public void watarRecoverByBallon(float recoverRate)
 {
-   // The previous ballon_cts is neither cancelled nor disposed, so overlapping balloon refills run
-   // together.
+   // The earlier balloon refill is cancelled, so only the new one runs.
+   ballon_cts?.Cancel();
    ballon_cts = new CancellationTokenSource();
    recoverGageValue = 0;
    VolumeofWaterIncreaseByBallon(ballon_cts.Token, recoverRate);
@@ -456,8 +465,7 @@ private void SplashParticle()
 
 private void ChangeColorforCanJamp(bool isActive) { 
     if (isActive) {
-        // Color takes 0 to 1 channels, so 201 and 255 clamp to full intensity.
-        GetComponent<Renderer>().material.color = new Color(0, 201, 255);
+        GetComponent<Renderer>().material.color = new Color(0, 201 / 255f, 1);
     }
     else {
         GetComponent<Renderer>().material.color = Defaultcolor;
@@ -467,7 +475,7 @@ private void ChangeColorforCanJamp(bool isActive) {
 
 private void ChangeColorforDrag(bool isActive) { 
     if (isActive) {
-        GetComponent<Renderer>().material.color = new Color(201, 0, 255);
+        GetComponent<Renderer>().material.color = new Color(201 / 255f, 0, 1);
     }
     else {
         GetComponent<Renderer>().material.color = Defaultcolor;
@@ -553,9 +561,7 @@ public float WaterGageValue
    get => waterGageValue;
    set
    {
-       // Listeners receive the raw value before it is clamped, so they can see values outside 0 to
-       // 1.
-       onWaterGageChanged?.Invoke(value);
+       onWaterGageChanged?.Invoke(Mathf.Clamp(value, 0f, 1f));
        // Every write is clamped to the 0 to 1 range.
        waterGageValue = Mathf.Clamp(value, 0f, 1f);
    }
@@ -760,8 +766,7 @@ private void FixedUpdate()
    // ジャンプ後即接水対応
    if (isLand || isAbsorbingWater)
    {
-       // Above 320 deg/s with the defaults, the held direction adds an extra push; both directions
-       // push left.
+       // Above 320 deg/s with the defaults, the held direction adds an extra push that way.
        if (rbs[1].angularVelocity < -maxRotateSpeed / 2.5f || rbs[1].angularVelocity > maxRotateSpeed / 2.5f)
        {
            if (isLeft)
@@ -776,7 +781,7 @@ private void FixedUpdate()
            {
                foreach (var rb in rbs)
                {
-                   rb.AddForce(Vector2.left * rollingSpeed, ForceMode2D.Impulse);
+                   rb.AddForce(Vector2.right * rollingSpeed, ForceMode2D.Impulse);
                }
            }
        }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using Venom.Stages;
 
 /// <summary>
@@ -31,6 +32,9 @@ public class GameSaveData : ISaveData
     public bool hasSeenEnding4;
     public bool hasSeenEnding5;
     public bool hasSeenEnding6;
+    // Files written before this field existed still load, with the flag false.
+    [OptionalField]
+    public bool hasSeenEnding7;
     public bool hasSeenEndingHard;
     public bool hasSeenAllEnding;
 

@@ -84,6 +84,10 @@ public class SaveManager : MonoBehaviour , ISaveInGameData , ISaveAchievementDat
                 {
                     File.Delete(saveData.Key);
                     Debug.Log("File deleted successfully.");
+                    //InMemoryDataも新しいインスタンスに置き換える
+                    Type type = saveData.Value.GetType();
+                    LoadManager.Instance.Data.RemoveAll(x => x.GetType() == type);
+                    LoadManager.Instance.Data.Add((ISaveData)Activator.CreateInstance(type));
                 }
                 catch (Exception e)
                 {
@@ -95,6 +99,8 @@ public class SaveManager : MonoBehaviour , ISaveInGameData , ISaveAchievementDat
                 Debug.LogWarning("File does not exist.");
             }
         }
+        //実績のランタイムデータも読み直す
+        AchievementManager.Instance.SyncAchievementDataByAppStart();
     }
     /// <summary>
     /// 指定したセーブデータが存在するかを返す
@@ -277,6 +283,7 @@ public class SaveManager : MonoBehaviour , ISaveInGameData , ISaveAchievementDat
             gameSaveData.hasSeenEnding4 = endingManager.HasSeenEnding4;
             gameSaveData.hasSeenEnding5 = endingManager.HasSeenEnding5;
             gameSaveData.hasSeenEnding6 = endingManager.HasSeenEnding6;
+            gameSaveData.hasSeenEnding7 = endingManager.HasSeenEnding7;
             gameSaveData.hasSeenEndingHard = endingManager.HasSeenEndingHard;
 
             if (gameSaveData.hasSeenEnding1 &&
@@ -285,6 +292,7 @@ public class SaveManager : MonoBehaviour , ISaveInGameData , ISaveAchievementDat
             gameSaveData.hasSeenEnding4 &&
             gameSaveData.hasSeenEnding5 &&
             gameSaveData.hasSeenEnding6 &&
+            gameSaveData.hasSeenEnding7 &&
             gameSaveData.hasSeenEndingHard)
             {
                 gameSaveData.hasSeenAllEnding = true;

@@ -4,6 +4,7 @@ using UnityEngine;
 using ZakoGirlStandard.Decoder;
 using ScenarioFlow.Tasks;
 using System;
+using System.Threading;
 using ZakoGirlStandard.Line;
 using ScenarioFlow.Scripts;
 using ZakoGirlStandard.Notifier;
@@ -28,6 +29,7 @@ public class ScenarioReader : MonoBehaviour
     ILabelOpener labelOpener;
     ScenarioBookPublisher scenarioBookPublisher;
     IScenarioBookReader scenarioBookReaderInterfece;
+    CancellationTokenSource readingCts;
     public Action OnReadLine;
     private void OnEnable()
     {
@@ -75,7 +77,8 @@ public class ScenarioReader : MonoBehaviour
         }
         scenarioBook = scenarioBookPublisher.Publish(scenarioScript);
         scenarioBookReaderInterfece = scenarioBookReader;
-        scenarioBookReaderInterfece.ReadAsync(scenarioBook, this.GetCancellationTokenOnDestroy()).Forget();
+        readingCts = CancellationTokenSource.CreateLinkedTokenSource(this.GetCancellationTokenOnDestroy());
+        scenarioBookReaderInterfece.ReadAsync(scenarioBook, readingCts.Token).Forget();
     }
     public void CallSetFlags((int index1, int index2) num)
     {
@@ -103,7 +106,10 @@ public class ScenarioReader : MonoBehaviour
     void UpdateLanguage(LanguageType language)
     {
         // Builds a new notifier, executor, reader and publisher, so labelOpener, eventNotifier and
-        // writeCommands all refer to the new pipeline for later CallSetFlags calls.
+        // writeCommands all refer to the new pipeline for later CallSetFlags calls. The previous
+        // reader stops; a line it is showing still ends and reports it.
+        readingCts?.Cancel();
+        readingCts = CancellationTokenSource.CreateLinkedTokenSource(this.GetCancellationTokenOnDestroy());
         eventNotifier = new EventNotifier();
         var taskExecutor = new ScenarioTaskExecutor(eventNotifier, eventNotifier);
         taskExecutor.AddTo(gameObject.GetCancellationTokenOnDestroy());
@@ -136,7 +142,7 @@ public class ScenarioReader : MonoBehaviour
                 break;
         }
         scenarioBook = scenarioBookPublisher.Publish(scenarioScript);
-        ((IScenarioBookReader)scenarioBookReader).ReadAsync(scenarioBook, this.GetCancellationTokenOnDestroy()).Forget();
+        ((IScenarioBookReader)scenarioBookReader).ReadAsync(scenarioBook, readingCts.Token).Forget();
     }
 
     private void OnDisable()

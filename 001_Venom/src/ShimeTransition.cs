@@ -4,7 +4,7 @@ using Cysharp.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 
-[RequireComponent(typeof(Image))]
+[RequireComponent(typeof(RawImage))]
 public class ShimeTransition : MonoBehaviour
 {
     [SerializeField]
@@ -46,6 +46,8 @@ public class ShimeTransition : MonoBehaviour
         // them.
         loading.transform.position = new Vector3(-99, -99, 0);
 
+        // The texture of the previous transition is released before a new one replaces it.
+        if (rawImage.texture is RenderTexture previousRT) previousRT.Release();
         //カスタムレンダーテクスチャを生成する
         RenderTexture customRT = new RenderTexture(Screen.width, Screen.height, 24);
         loading.GetComponent<LoadingScreen>().loadingCamera.targetTexture = customRT;
@@ -62,9 +64,16 @@ public class ShimeTransition : MonoBehaviour
             maskTransitionMat.SetFloat("_HoleSize", holeSizeCurve.Evaluate(time / transitionTime) * maxHoleSize);
             // The rotation curve output is scaled to degrees, so a value of 1 means one full turn.
             maskTransitionMat.SetFloat("_HoleRot", holeRotationCurve.Evaluate(time / transitionTime) * 360);
-            // Waits one frame. Destroying this component cancels the token and ends the transition
-            // here.
-            await UniTask.Yield(PlayerLoopTiming.Update, ct);
+            // Waits one frame. Destroying this component cancels the token and ends the transition,
+            // still removing the loading objects below.
+            try
+            {
+                await UniTask.Yield(PlayerLoopTiming.Update, ct);
+            }
+            catch (System.OperationCanceledException)
+            {
+                break;
+            }
             time += Time.deltaTime;
         }
 

@@ -30,6 +30,12 @@ public class SinScaleYAnimetor : MonoBehaviour
         _elapsed = 0f;
     }
 
+    private void OnDisable()
+    {
+        // 基準スケールに戻しておき、次の OnEnable で掛け合わされないようにする
+        transform.localScale = _initialLocalScale;
+    }
+
     private void Update()
     {
         float dt = useUnscaledTime ? Time.unscaledDeltaTime : Time.deltaTime;

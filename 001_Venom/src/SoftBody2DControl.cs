@@ -26,9 +26,8 @@ public class SoftBody2DControl : MonoBehaviour
         foreach (Rigidbody2D rb in rb2DArray)
         {
             Vector2 velocity = rb.linearVelocity;
-            // The force uses the speed along the body's own right axis, not the direction of
-            // travel, and is scaled by stiffness.
-            Vector2 force = rb.mass * velocity.magnitude * rb.transform.right;
+            // The force follows the velocity and is scaled by stiffness, so it opposes the motion.
+            Vector2 force = rb.mass * velocity;
             rb.AddForce(-stiffness * force);
         }
     }

@@ -45,6 +45,7 @@ public class UIRenderTexture : MonoBehaviour
         // compare render texture resolution
         if (newTexture.width != width || newTexture.height != height)
         {
+            newTexture.Release();
             newTexture = new RenderTexture(
                 useScreenSize ? Screen.width : (int)(size.x),
                 useScreenSize ? Screen.height : (int)(size.y),

@@ -24,6 +24,10 @@ namespace Game.Tests
             Assert.Contains("[text TextLine] [904-1]", game.Output);
             Assert.Contains("[sound VOICE] VOICE/Cheat/Start1/US_1_1", game.Output);
 
+            // Backing out and calling again: the second call's line is asked for once.
+            game.Run("press QuitCheat\nrelease QuitCheat\nwait 4\nleave Platform1\nland Platform1\nwait 2.1\nleave Platform1\nland Platform1\nhold Cheat 2\nwait 3");
+            Assert.Single(game.Log, l => l.StartsWith("SetFlags: 905-"));
+
             // Enter: the UFO comes down, takes the player into its seat and flies up the rail.
             game.Run("press EnterCheat\nrelease EnterCheat\nwait 1\nleave Platform1\npress Settings\nrelease Settings\ntouch SaveZone\nleave SaveZone\nwait 13");
             var player = Session.Player();

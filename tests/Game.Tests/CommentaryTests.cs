@@ -12,8 +12,11 @@ namespace Game.Tests
         public void PlatformsAreasRevisitsAndQuietTimeEachBringTheirLine()
         {
             using var game = new TestGame();
-            game.Run("scene Tutorial\nwait 1.6\nland Platform2\nwait 1.5");
+            // Leaving and landing again restarts the one-second stay.
+            game.Run("scene Tutorial\nwait 1.6\nland Platform2\nwait 0.5\nleave Platform2\nland Platform2\nwait 0.6");
             var line = TestGame.Find("TextLine").GetComponent<TextMeshProUGUI>();
+            Assert.NotEqual("[2-1]", line.text);
+            game.Run("wait 0.9");
             Assert.Equal("[2-1]", line.text);
             Assert.Equal(1f, line.alpha);
             Assert.Contains(VOICEManager.Instance.GetComponents<AudioSource>(), s => s.isPlaying && s.clip.name == "VOICE/Tutorial/T_2_1");

@@ -37,6 +37,9 @@ namespace Game.Tests
             Assert.Equal(x, ball.position.x);
             game.Run("key D 0.5");
             Assert.True(ball.position.x > x + 1f);
+
+            // The soft body's damping opposes the fall and does not push it sideways.
+            Assert.Equal(20f, TestGame.Find("SoftBodyPart0").transform.position.x, 3);
         }
 
         [Fact]

@@ -36,8 +36,17 @@ namespace Game.Tests
             game.Run("scene EndRoll\nwait 2\nhold EndRollSkip 1\nwait 2");
             Assert.Equal("EndRoll", game.Scene);
 
+            var skipText = TestGame.Find("SkipTextPre").GetComponent<TMPro.TextMeshProUGUI>();
             game.Run("hold EndRollSkip 1.6\nwait 2");
             Assert.Equal("Loading", game.Scene);
+
+            // Once the end roll is left, its music timer and language handler are gone: the next
+            // stage's music keeps playing past the end roll's 98.5 s, and a language change leaves
+            // the end roll's labels alone.
+            game.Run("wait 20\nscene Tutorial\nwait 1.6\nland Platform1\ntouch BGMZone1\nwait 80");
+            Assert.Contains("Tutorial", BGMManager.Instance.GetCurrentAudioNames());
+            game.Run("press Settings\nwait 0.6\nselect English");
+            Assert.Equal("", skipText.text);
         }
 
         [Fact]

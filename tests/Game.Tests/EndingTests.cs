@@ -32,11 +32,20 @@ namespace Game.Tests
                 game.Run("hold AllSkip 2\nwait 3");
                 Assert.Equal("EndRoll", game.Scene);
             }
-            using (new TestGame(folder))
+            using (var game = new TestGame(folder))
             {
                 Assert.True(LoadManager.Instance.LoadGameData().hasSeenEnding3);
                 Assert.Single(LoadManager.Instance.LoadGameData().clearSaveList);
                 Assert.Equal(TransitionType.ED03, LoadManager.Instance.LoadInGameData().nowEDTransition);
+
+                game.Run("scene Stage2\nwait 1.6\ntouch EndingWarp\nwait 16\nhold Jump 0.1\ntouch ED07\nwait 0.5");
+            }
+            // Ending 7 is kept with the others across a restart.
+            using (var game = new TestGame(folder))
+            {
+                game.Run("scene Stage2\nwait 0.1");
+                var endings = Object.FindAnyObjectByType<EndingManager>();
+                Assert.True(endings.HasSeenEnding3 && endings.HasSeenEnding7);
             }
         }
     }

@@ -68,8 +68,8 @@ namespace ZakoGirlStandard.Line {
             
             // ボイスが終わるまで、と文字が送られ終わるまで待つ
             await UniTask.WhenAll(
-                 UniTask.WaitUntil(() => !VOICEManager.Instance.IsPlaying()),
-                 UniTask.WaitUntil(() => !typewriterCore.isShowingText)
+                 UniTask.WaitUntil(() => !VOICEManager.Instance.IsPlaying(), cancellationToken: cancellationToken),
+                 UniTask.WaitUntil(() => !typewriterCore.isShowingText, cancellationToken: cancellationToken)
              );
 
             // ここから文字進行
@@ -83,11 +83,11 @@ namespace ZakoGirlStandard.Line {
             // 全ての文字を書き終わった時を完了とする
             await UniTask.WhenAll(
                 UniTask.CompletedTask,
-                UniTask.WaitUntil(() => !typewriterCore.isShowingText)
+                UniTask.WaitUntil(() => !typewriterCore.isShowingText, cancellationToken: cancellationToken)
             );
 
             // 画面上に2秒くらい表示する（アニメーションが終わるまで）
-            await UniTask.Delay(postAnimationDelayMs);
+            await UniTask.Delay(postAnimationDelayMs, cancellationToken: cancellationToken);
 
             // The text is hidden, not cleared. Here only the typewriter was awaited, so the voice
             // may still be playing, and the next command waits for it before starting.
@@ -106,8 +106,8 @@ namespace ZakoGirlStandard.Line {
             
             // ボイスが終わるまで、と文字が送られ終わるまで待つ
             await UniTask.WhenAll(
-                 UniTask.WaitUntil(() => !VOICEManager.Instance.IsPlaying()),
-                 UniTask.WaitUntil(() => !typewriterCore.isShowingText)
+                 UniTask.WaitUntil(() => !VOICEManager.Instance.IsPlaying(), cancellationToken: cancellationToken),
+                 UniTask.WaitUntil(() => !typewriterCore.isShowingText, cancellationToken: cancellationToken)
              );
 
             // ここから文字進行
@@ -120,14 +120,14 @@ namespace ZakoGirlStandard.Line {
             // 全ての文字を書き終わった時とボイスが終わった時を完了とする
             await UniTask.WhenAll(
                 UniTask.CompletedTask,
-                UniTask.WaitUntil(() => !typewriterCore.isShowingText),
+                UniTask.WaitUntil(() => !typewriterCore.isShowingText, cancellationToken: cancellationToken),
                 WaitUntilVOICEPlayingAsync()
             );
 
             // The voice is stopped once both text and clip are done, before the hold starts.
             VOICEManager.Instance.Stop();
 
-            await UniTask.Delay(postAnimationDelayMs);
+            await UniTask.Delay(postAnimationDelayMs, cancellationToken: cancellationToken);
 
             textLine.alpha = 0f;
         }
@@ -141,8 +141,8 @@ namespace ZakoGirlStandard.Line {
             
              // ボイスが終わるまで、と文字が送られ終わるまで待つ
             await UniTask.WhenAll(
-                 UniTask.WaitUntil(() => !VOICEManager.Instance.IsPlaying()),
-                 UniTask.WaitUntil(() => !typewriterCore.isShowingText)
+                 UniTask.WaitUntil(() => !VOICEManager.Instance.IsPlaying(), cancellationToken: cancellationToken),
+                 UniTask.WaitUntil(() => !typewriterCore.isShowingText, cancellationToken: cancellationToken)
              );
 
             // スキップ判定を最初にreset
@@ -162,16 +162,16 @@ namespace ZakoGirlStandard.Line {
             await UniTask.WhenAny(
                 UniTask.WhenAll(
                     UniTask.CompletedTask,
-                    UniTask.WaitUntil(() => !typewriterCore.isShowingText),
+                    UniTask.WaitUntil(() => !typewriterCore.isShowingText, cancellationToken: cancellationToken),
                     WaitUntilVOICEPlayingAsync()
                     ),
-                UniTask.WaitUntil(() => isSkipping)
+                UniTask.WaitUntil(() => isSkipping, cancellationToken: cancellationToken)
             );
 
             // アニメーションが終わるの待つ
             await UniTask.WhenAny( 
-                 UniTask.Delay(postAnimationDelayMs),
-                 UniTask.WaitUntil(() => isSkipping)
+                 UniTask.Delay(postAnimationDelayMs, cancellationToken: cancellationToken),
+                 UniTask.WaitUntil(() => isSkipping, cancellationToken: cancellationToken)
              );
 
             //スキップ中なら全部の言語を終わらせる
@@ -203,8 +203,8 @@ namespace ZakoGirlStandard.Line {
             
             // ボイスが終わるまで、と文字が送られ終わるまで待つ
             await UniTask.WhenAll(
-                 UniTask.WaitUntil(() => !VOICEManager.Instance.IsPlaying()),
-                 UniTask.WaitUntil(() => !typewriterCore.isShowingText)
+                 UniTask.WaitUntil(() => !VOICEManager.Instance.IsPlaying(), cancellationToken: cancellationToken),
+                 UniTask.WaitUntil(() => !typewriterCore.isShowingText, cancellationToken: cancellationToken)
              );
 
             // ここから文字進行
@@ -217,7 +217,7 @@ namespace ZakoGirlStandard.Line {
             // 全ての文字を書き終わった時とボイスが終わった時を完了とする
             await UniTask.WhenAll(
                 UniTask.CompletedTask,
-                UniTask.WaitUntil(() => !typewriterCore.isShowingText),
+                UniTask.WaitUntil(() => !typewriterCore.isShowingText, cancellationToken: cancellationToken),
                 WaitUntilVOICEPlayingAsync()
             );
 
@@ -225,7 +225,7 @@ namespace ZakoGirlStandard.Line {
             VOICEManager.Instance.Stop();
 
             // 画面上に2秒くらい表示する（アニメーションが終わるまで）
-            await UniTask.Delay(postAnimationDelayMs);
+            await UniTask.Delay(postAnimationDelayMs, cancellationToken: cancellationToken);
 
             textLine.alpha = 0f;
 

@@ -20,7 +20,7 @@ namespace ZakoGirlStandard.Notifier {
             AwaitColliderTriggerAsync(cancellationToken);
 
         private async UniTask AwaitColliderTriggerAsync(CancellationToken cancellationToken) {
-            await UniTask.WaitUntil(() => flag,PlayerLoopTiming.Update);
+            await UniTask.WaitUntil(() => flag,PlayerLoopTiming.Update, cancellationToken);
             // Clearing the flag consumes the signal, so the next wait needs a fresh
             // SetFlags(true).
             SetFlags(false);

@@ -128,7 +128,8 @@ namespace Venom.Scripts.EndRoll
         {
             // 98500 ms is 98.5 s of scaled game time, ticked on Update. With the 2.5 s fade that
             // follows, the music ends about 101 s after Start.
-            await UniTask.Delay(_bGMWaitTime, false, PlayerLoopTiming.Update);
+            // Cancelled when the end roll is left, so the next scene's music is not faded.
+            await UniTask.Delay(_bGMWaitTime, false, PlayerLoopTiming.Update, this.GetCancellationTokenOnDestroy());
             BGMManager.Instance.FadeOut(_bGMFadeOutDuration);
         }
 
@@ -166,6 +167,7 @@ namespace Venom.Scripts.EndRoll
 
         private void OnDestroy()
         {
+            SettingsChanger.Instance.OnLanguageChanged -= ChageLanguage;
         }
     }
 }

@@ -83,8 +83,7 @@ public class AchievementManager : MonoBehaviour
     /// </summary>
     public void SyncAchievementDataByAppStart()
     {
-       AchievementSaveData loadedData = ((ILoadAchievementData)LoadManager.Instance).LoadAchievementData();
-       achievementSaveData = loadedData;
+       achievementSaveData = ((ILoadAchievementData)LoadManager.Instance).LoadAchievementData();
 
         //クリア済みかどうかなどを、GameManagerに渡す。
         GameManager.instance.HasClearedOnce = achievementSaveData.hasFinishedGame;

@@ -62,9 +62,7 @@ public class BGMSwitcer : MonoBehaviour
             return;
         }
 
-        float fadeInDuration = _fadeInDuration;
-        float fadeOutDuration = _fadeOutDuration;
-        BGMSwitcher.FadeOutAndFadeIn(bgmDictionary[bgmName], fadeOutDuration, fadeInDuration, 0.25f);
+        BGMSwitcher.FadeOutAndFadeIn(bgmDictionary[bgmName], _fadeOutDuration, _fadeInDuration, 0.25f);
     }
 
     /// <summary>

@@ -38,8 +38,7 @@ public class GlobalPreventMash : IInputInteraction
         // canceled and one at 2.7 is accepted.
         if (now - last >= cooldown)
         {
-            float dummy = 0;
-            if(context.control.IsPressed(dummy))
+            if(context.control.IsPressed())
             {
                 // The time is stored only for accepted presses, so canceled presses do not extend
                 // the cooldown.

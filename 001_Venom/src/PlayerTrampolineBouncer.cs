@@ -300,8 +300,8 @@ public class PlayerTrampolineBouncer : MonoBehaviour
             //積分して-baseAccelerationから初期反発加速度までの加速度を算出 過去に戻る時は反発加速度をだんだんと下げていく
             accelerationY = -adjustedGravityScale + stringAcceleration * (firstPositionBasedOnString.y - nowPlayerPositionBasedOnString.y);
             
-            rb.linearVelocity += (Vector2)projectDir * accelerationY * Time.deltaTime;
-            rb.linearVelocity +=(Vector2)projectDir2 * xAcceleration * Time.deltaTime / 2; 
+            rb.linearVelocity += projectDir * accelerationY * Time.deltaTime;
+            rb.linearVelocity +=projectDir2 * xAcceleration * Time.deltaTime / 2; 
             //↑微区間加速がなぜか2倍出るから半分に
             
             //反発力のリセット

@@ -225,8 +225,7 @@ private void OnCollisionEnter2D(Collision2D other)
    // Bounding処理
    foreach (var contact in other.contacts)
    {
-       Vector3 n = (Vector3)contact.normal;
-       Reflection(n, other.gameObject);
+       Reflection(contact.normal, other.gameObject);
    }
 }
 

@@ -79,8 +79,7 @@ namespace Venom.Scripts.EndRoll
             ChageLanguage(GameManager.instance.Language);
 
             // エンドロールのBGM再生
-            var duration = _bGMFadeInDuration;
-            BGMSwitcher.FadeIn(_endRollBGMPath, duration);
+            BGMSwitcher.FadeIn(_endRollBGMPath, _bGMFadeInDuration);
             BGMFinishWait().Forget();
         }
         public void OnEndRollSkip(InputAction.CallbackContext context)

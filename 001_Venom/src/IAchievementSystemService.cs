@@ -7,7 +7,7 @@ public interface IAchievementSystemService
 {
     void InitializeAchievementData();
     void UnlockAchievement(SteamAchievementID achievementId);
-    void SyncStat(SteamStatID achievementId, int value);
+    void SyncStat(SteamStatID statId, int value);
     bool IsAchievementUnlocked(SteamAchievementID achievementId);
     void ResetAchievement(SteamAchievementID achievementId);
 }

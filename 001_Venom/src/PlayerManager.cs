@@ -412,7 +412,7 @@ public class PlayerManager : MonoBehaviour, IReadOnlyPlayerManager
 
         if (!hasPlayedBounding)
         {
-            to();
+            StartBoundingCooldown();
             normal = normal.normalized;
             if (canBounding)
             {
@@ -422,7 +422,7 @@ public class PlayerManager : MonoBehaviour, IReadOnlyPlayerManager
         }
 
     }
-    async void to()
+    async void StartBoundingCooldown()
     {
         hasPlayedBounding = true;
         await UniTask.Delay(20);

@@ -200,12 +200,12 @@ public class PlayerTrampolineBouncer : MonoBehaviour
         float a = 0.0f;          // 初期加速度
         float step = 0.1f;       // 刻み幅
         float maxA = 10f;        // 最大探索範囲
-        int maxIterations = 0;
+        int iterations = 0;
         float bestA = 0.0f;//ちかい値を算出できそうな値を記録
         float minError = 100f;//差分
         
         //反復しながら値を取得していく
-        while (maxIterations < maxA / step)
+        while (iterations < maxA / step)
         {
             
             float integratedTime = IntegrateTime(v0,gravityScaleChanged ,displacementMax, a);  // 距離を積分して、収束時間を求める
@@ -225,7 +225,7 @@ public class PlayerTrampolineBouncer : MonoBehaviour
             }
 
             // 次の候補値へ進む
-            maxIterations++;
+            iterations++;
             a += step;
         }
 

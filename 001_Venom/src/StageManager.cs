@@ -360,14 +360,14 @@ public class StageManager : MonoBehaviour,IFadeInOutManage
         switch (displayLine)
         {
             case DisplayLine.On:
-                Vector3 positinDown = telopBox.transform.localPosition;
-                positinDown.y = -311.6f;
-                telopBox.transform.localPosition = positinDown;
+                Vector3 positinUp = telopBox.transform.localPosition;
+                positinUp.y = -311.6f;
+                telopBox.transform.localPosition = positinUp;
                 break;
             default:
-                Vector3 positinUp = telopBox.transform.localPosition;
-                positinUp.y = -764.6f;
-                telopBox.transform.localPosition = positinUp;
+                Vector3 positinDown = telopBox.transform.localPosition;
+                positinDown.y = -764.6f;
+                telopBox.transform.localPosition = positinDown;
                 break;
         }
     }

@@ -115,7 +115,7 @@ public class CheatSerifManager : ScriptableObject
     {
         isFinishSerif = false;
         var serif = GetReleaseSerifNum();
-        OnSpawnSerif?.Invoke(906, serif);
+        OnSpawnSerif?.Invoke(ReleaseSerifId, serif);
         await UniTask.WaitUntil(()=>isFinishSerif ,cancellationToken : default);
         // The carry loop is only stopped after the release line has finished, which leaves the
         // loop running while that line plays.
